@@ -1,0 +1,6 @@
+namespace EZIDWeb.Client.Shared
+{
+    public partial class ErrorAndSuccess
+    {
+    }
+}

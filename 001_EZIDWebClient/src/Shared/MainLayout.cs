@@ -1,0 +1,7 @@
+using EZIDWeb.Client.Shared;
+namespace EZIDWeb.Client.Shared
+{
+    public partial class MainLayout
+    {
+    }
+}
