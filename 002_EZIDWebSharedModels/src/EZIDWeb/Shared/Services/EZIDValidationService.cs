@@ -846,6 +846,42 @@ namespace EZIDWeb.Shared.Services
         }
 
 
+        public static APIResultModel ValidateRemoteProvisioningResourceEdit(DBStoreLocationsEZSCResource resource)
+        {
+            if (resource == null)
+            {
+                return new APIResultModel(false, $"Error: Invalid Request");
+            }
+            if (string.IsNullOrWhiteSpace(resource.ID) || string.IsNullOrWhiteSpace(resource.Type))
+            {
+                return new APIResultModel(false, $"Error: Invalid resource");
+            }
+            if (resource.ProvisioningUsers == null || resource.ProvisioningUsers.Any(u => string.IsNullOrWhiteSpace(u.Username)))
+            {
+                return new APIResultModel(false, $"Error: Invalid provisioning user");
+            }
+            return new APIResultModel(true);
+        }
+
+        public static APIResultModel ValidateMFASettingRequest(MFASettingRequest setting)
+        {
+            if (setting == null)
+            {
+                return new APIResultModel(false, $"Error: Invalid Request");
+            }
+            if (string.IsNullOrWhiteSpace(setting.SubscriptionID))
+            {
+                return new APIResultModel(false, $"Error: Invalid subscription");
+            }
+            if (string.IsNullOrWhiteSpace(setting.ProvisioningUsername))
+            {
+                return new APIResultModel(false, $"Error: Invalid provisioning user");
+            }
+            setting.ProvisioningUsername = setting.ProvisioningUsername.Trim();
+            return new APIResultModel(true);
+        }
+
+
         public static bool isValidEmail(string emailAddress)
         {
             if (string.IsNullOrWhiteSpace(emailAddress))
