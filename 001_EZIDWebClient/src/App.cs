@@ -24,7 +24,7 @@ namespace EZIDWeb.Client
             // TableLines is fully transparent, so table rows show no borders; TableStriped matches
             // the white of plain rows, so striped tables look unstriped against the light Surface
             // colour.
-            ezsshTheme = new MudTheme { Palette = new PaletteLight { Primary = "#0a8ce5", Surface = "#f6f8fe", TableLines = "rgba(0,0,0, 0)", TableStriped = "#ffffff", LinesInputs = "#ced4da" } };
+            ezsshTheme = new MudTheme { PaletteLight = new PaletteLight { Primary = "#0a8ce5", Surface = "#f6f8fe", TableLines = "rgba(0,0,0, 0)", TableStriped = "#ffffff", LinesInputs = "#ced4da" } };
         }
     }
 }

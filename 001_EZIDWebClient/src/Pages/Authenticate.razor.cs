@@ -52,6 +52,8 @@ namespace EZIDWeb.Client.Pages
         {
             builder.OpenComponent<RemoteAuthenticatorView>(0);
             builder.AddComponentParameter(1, "Action", Action);
+            builder.AddComponentParameter(14, "OnLogInSucceeded", EventCallback.Factory.Create<RemoteAuthenticationState>(this, OnLogInSucceeded));
+            builder.AddComponentParameter(15, "OnLogOutSucceeded", EventCallback.Factory.Create<RemoteAuthenticationState>(this, OnLogOutSucceeded));
             // The message the view passes in is ignored. The failure text comes from the query
             // string that was parsed earlier.
             builder.AddAttribute(2, "LogInFailed", (RenderFragment<string>)(message => BuildLogInFailed));

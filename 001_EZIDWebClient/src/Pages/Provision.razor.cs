@@ -1,7 +1,6 @@
 using System.Text.Json;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
-using Microsoft.AspNetCore.Http.Json;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.WebUtilities;
 using MudBlazor;
@@ -11,7 +10,6 @@ using CyretroCore.Core.Processor.Models;
 using SSHCertificatesClientSide.Services;
 using Microsoft.Extensions.Localization;
 using EZIDSharedComponents.Models;
-using Microsoft.AspNetCore.Identity;
 using SSHManWeb.Shared.Models;
 using EZIDWeb.Shared.Services;
 using EZIDWeb.Shared.Models;

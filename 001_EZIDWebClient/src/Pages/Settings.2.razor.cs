@@ -19,8 +19,6 @@ using BlazorApplicationInsights.Models;
 
 namespace EZIDWeb.Client.Pages
 {
-    [Authorize]
-    [Route("/Settings")]
     public partial class Settings
     {
        

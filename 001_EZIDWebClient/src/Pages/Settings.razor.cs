@@ -22,7 +22,7 @@ namespace EZIDWeb.Client.Pages
 {
     [Authorize]
     [Route("/Settings")]
-    public class Settings : ComponentBase
+    public partial class Settings : ComponentBase
     {
         private const string BoxStyle = "background-color: rgba(0, 123, 224, 0.07);box-shadow: none; padding: 12px 12px 7px 9px; border-radius: 4px;margin-bottom:15px";
         private const string WideBoxStyle = "background-color: rgba(0, 123, 224, 0.07);box-shadow: none; padding: 12px 12px 12px 12px; border-radius: 4px;margin-bottom:15px";

@@ -7,7 +7,7 @@ using Microsoft.AspNetCore.Components.Routing;
 
 namespace EZIDWeb.Client.Shared
 {
-    public class NavMenu : NavMenuBase
+    public partial class NavMenu : NavMenuBase
     {
         /// <summary>
         /// Must equal the scope id that CSS isolation adds to this component's styles. Otherwise

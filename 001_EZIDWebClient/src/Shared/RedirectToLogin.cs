@@ -3,7 +3,7 @@ using System;
 namespace EZIDWeb.Client.Shared
 {
     
-    public partial class RedirectToLogin
+    public partial class RedirectToLogin : ComponentBase
     {
         [Inject]
         private NavigationManager Navigation { get; set; }
