@@ -106,7 +106,8 @@ namespace EZIDWeb.Server
                 if (!store.IsAuditAdmin(t, c)) return Denied();
                 APIResultModel check = EZIDValidationService.ValidateAuditRequest(req);
                 if (!check.Success) return Invalid(check.Message);
-                bool InRange(DateTime d) => d >= req.DateFrom && d <= req.DateTo;
+                // The To date counts whole: the pickers give midnight, and a range ending today includes today.
+                bool InRange(DateTime d) => d >= req.DateFrom && d < req.DateTo.Value.Date.AddDays(1);
                 return req.AuditType switch
                 {
                     EZIDConstants.SCReqAudit => Bare(t.Requests.Where(r => InRange(r.DateRequested)).OrderByDescending(r => r.DateRequested).Cast<DBSCRequestModel>().ToList()),
