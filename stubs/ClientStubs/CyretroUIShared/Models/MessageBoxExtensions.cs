@@ -36,7 +36,7 @@ namespace CyretroUIShared.Models
                 // Each button is shown only when its text is given.
                 AddButton(builder, 7, yesText, Color.Primary, () => Answer(true));
                 AddButton(builder, 8, noText, Color.Secondary, () => Answer(false));
-                AddButton(builder, 9, cancelText, Color.Default, () => Answer(null));
+                AddButton(builder, 9, cancelText, Color.Dark, () => Answer(null));
                 builder.CloseElement();
                 builder.CloseElement();
             }
