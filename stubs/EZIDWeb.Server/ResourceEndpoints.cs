@@ -7,7 +7,7 @@ using EZIDWeb.Shared.Services;
 using Microsoft.AspNetCore.Mvc;
 using SSHManWeb.Shared.Models;
 using static EZIDWeb.Server.Reply;
-using static EZIDWeb.Server.SubscriptionEndpoints;
+using static EZIDWeb.Server.StandInStore;
 
 namespace EZIDWeb.Server
 {
@@ -30,7 +30,7 @@ namespace EZIDWeb.Server
             html.MapGet("/GetResourceToEdit", (HttpContext ctx, StandInStore store) => Locked(ctx, store, (c, t) =>
             {
                 string id = Query(ctx, "id"), type = Query(ctx, "type");
-                if (string.Equals(type, MFAType, StringComparison.OrdinalIgnoreCase))
+                if (Same(type, MFAType))
                 {
                     StoredMFASetting s = FindSetting(t, id, null);
                     return s == null ? NotFound(ResourceNotFound) : Bare(new MFASettingRequest
@@ -109,7 +109,5 @@ namespace EZIDWeb.Server
         /// <summary>A setting by its ID or provisioning username (the pages pass either as id).</summary>
         private static StoredMFASetting FindSetting(TenantState t, string id, string username) =>
             t.MFASettings.FirstOrDefault(s => (id != null && (Same(s.ID, id) || Same(s.ProvisioningUsername, id))) || (username != null && Same(s.ProvisioningUsername, username)));
-
-        private static bool Same(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
     }
 }

@@ -4,7 +4,7 @@ using EZIDWeb.Shared.Models;
 using EZIDWeb.Shared.Services;
 using SSHManWeb.Shared.Models;
 using static EZIDWeb.Server.Reply;
-using static EZIDWeb.Server.SubscriptionEndpoints;
+using static EZIDWeb.Server.StandInStore;
 
 namespace EZIDWeb.Server
 {
@@ -29,11 +29,11 @@ namespace EZIDWeb.Server
                 if (!check.Success) return Wrapped(false, check.Message);
                 if (t.Sub == null) return Wrapped(false, EZIDConstants.SUBDOESNTEXIST);
                 if (!CardTypes(t).Contains(req.SCType)) return Wrapped(false, EZIDConstants.ErrorInvaildSCType);
-                if (!t.Sub.Countries.Any(x => string.Equals(x.CountryName, req.Country?.Trim(), StringComparison.OrdinalIgnoreCase))) return Wrapped(false, EZIDConstants.InvalidRegion);
+                if (!t.Sub.Countries.Any(x => Same(x.CountryName, req.Country?.Trim()))) return Wrapped(false, EZIDConstants.InvalidRegion);
                 string assignedTo = req.BehalfSomeone ? req.SomeOnesEmail : c.Upn.ToLowerInvariant();
-                int active = t.Requests.Count(r => string.Equals(r.SCAssignedTo, assignedTo, StringComparison.OrdinalIgnoreCase) && r.Deleted != true && r.Approved != false);
+                int active = t.Requests.Count(r => Same(r.SCAssignedTo, assignedTo) && r.Deleted != true && r.Approved != false);
                 if (active >= t.Sub.Subscription.MaximumNumberOfYubis) return Wrapped(false, EZIDConstants.EMPLOYEEMAXYUBIS);
-                DBHRInfoModel hr = t.HR.FirstOrDefault(h => !h.Deleted && string.Equals(h.Email, assignedTo, StringComparison.OrdinalIgnoreCase));
+                DBHRInfoModel hr = t.HR.FirstOrDefault(h => !h.Deleted && Same(h.Email, assignedTo));
                 StoredSCRequest stored = new()
                 {
                     DateRequested = DateTime.UtcNow,
@@ -58,7 +58,7 @@ namespace EZIDWeb.Server
             {
                 if (t.Sub == null) return Wrapped(false, EZIDConstants.SUBDOESNTEXIST);
                 List<SmartcardDetailsModel> mine = t.Requests
-                    .Where(r => r.Deleted != true && (Is(r.Requester, c.Upn) || Is(r.SCAssignedTo, c.Upn)))
+                    .Where(r => r.Deleted != true && (Same(r.Requester, c.Upn) || Same(r.SCAssignedTo, c.Upn)))
                     .OrderByDescending(r => r.DateRequested)
                     .Select(r => new SmartcardDetailsModel
                     {
@@ -74,7 +74,7 @@ namespace EZIDWeb.Server
             {
                 StoredSCRequest r = t.Requests.FirstOrDefault(x => x.RequestID == requestID && x.Deleted != true);
                 if (r == null) return Wrapped(false, EZIDConstants.ErrorSCReqNotFound);
-                if (!Is(r.Requester, c.Upn) && !Is(r.SCAssignedTo, c.Upn) && !store.IsAdmin(t, c)) return Wrapped(false, EZIDConstants.ActionACCESSERROR);
+                if (!Same(r.Requester, c.Upn) && !Same(r.SCAssignedTo, c.Upn) && !store.IsAdmin(t, c)) return Wrapped(false, EZIDConstants.ActionACCESSERROR);
                 r.Deleted = true;
                 r.DeletedBy = c.Upn;
                 return Wrapped(true, EZIDConstants.SCDeleted);
@@ -195,7 +195,5 @@ namespace EZIDWeb.Server
         /// <summary>The subscription's AvailableSCTypes, stored as one comma-joined string.</summary>
         private static List<string> CardTypes(TenantState t) =>
             t.Sub == null ? new List<string>() : (t.Sub.Subscription.AvailableSCTypes ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).ToList();
-
-        private static bool Is(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
     }
 }

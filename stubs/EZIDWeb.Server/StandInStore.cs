@@ -91,7 +91,7 @@ namespace EZIDWeb.Server
 
         public DirectoryTenant Directory(string tenantId)
         {
-            return Data.Tenants.FirstOrDefault(t => string.Equals(t.TenantId, tenantId, StringComparison.OrdinalIgnoreCase)) ?? new DirectoryTenant { TenantId = tenantId };
+            return Data.Tenants.FirstOrDefault(t => Same(t.TenantId, tenantId)) ?? new DirectoryTenant { TenantId = tenantId };
         }
 
         /// <summary>The tenant's state; a tenant seen for the first time gets its own copy of the file's resources.</summary>
@@ -112,9 +112,23 @@ namespace EZIDWeb.Server
             }
             DirectoryTenant dir = Directory(caller.TenantId);
             return list.Where(o => o != null && !string.IsNullOrWhiteSpace(o.ObjectId)).Any(o =>
-                string.Equals(o.ObjectId, caller.Id, StringComparison.OrdinalIgnoreCase) ||
-                dir.Groups.Any(g => string.Equals(g.Id, o.ObjectId, StringComparison.OrdinalIgnoreCase) &&
-                                    g.Members.Any(m => string.Equals(m, caller.Id, StringComparison.OrdinalIgnoreCase))));
+                Same(o.ObjectId, caller.Id) ||
+                dir.Groups.Any(g => Same(g.Id, o.ObjectId) &&
+                                    g.Members.Any(m => Same(m, caller.Id))));
+        }
+
+        /// <summary>IDs, names and e-mails are compared without regard to case.</summary>
+        public static bool Same(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>Runs the handler with the caller and the caller's tenant state locked.</summary>
+        public static IResult Locked(HttpContext ctx, StandInStore store, Func<Caller, TenantState, IResult> handler)
+        {
+            Caller c = ctx.Caller();
+            TenantState t = store.For(c.TenantId);
+            lock (t)
+            {
+                return handler(c, t);
+            }
         }
 
         public bool IsAdmin(TenantState t, Caller c) => t.Sub != null && IsIn(t.Sub.Owners, c);

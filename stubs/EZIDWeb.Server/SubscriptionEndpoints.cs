@@ -4,6 +4,7 @@ using EZIDWeb.Shared.Models;
 using EZIDWeb.Shared.Services;
 using SSHManWeb.Shared.Models;
 using static EZIDWeb.Server.Reply;
+using static EZIDWeb.Server.StandInStore;
 
 namespace EZIDWeb.Server
 {
@@ -234,8 +235,7 @@ namespace EZIDWeb.Server
             return check.Success ? null : Wrapped(false, check.Message);
         }
 
-        private static bool SameDomain(DomainDetailsModel d, string domainID) =>
-            string.Equals(d.DomainSettings.DomainID, domainID, StringComparison.OrdinalIgnoreCase);
+        private static bool SameDomain(DomainDetailsModel d, string domainID) => Same(d.DomainSettings.DomainID, domainID);
 
         private static void MapDashboard(RouteGroupBuilder g)
         {
@@ -265,8 +265,8 @@ namespace EZIDWeb.Server
                         Labels = new[] { "Requested for self", "Requested on behalf of someone" },
                         GraphData = new double[]
                         {
-                            inPeriod.Count(r => string.Equals(r.Requester, r.SCAssignedTo, StringComparison.OrdinalIgnoreCase)),
-                            inPeriod.Count(r => !string.Equals(r.Requester, r.SCAssignedTo, StringComparison.OrdinalIgnoreCase))
+                            inPeriod.Count(r => Same(r.Requester, r.SCAssignedTo)),
+                            inPeriod.Count(r => !Same(r.Requester, r.SCAssignedTo))
                         }
                     },
                     PUKRecoveries = PerDay(start, days, EZIDConstants.NumberPUKAccess, t.PUKRetrievals.Select(p => p.DateAccessed)),
@@ -303,17 +303,6 @@ namespace EZIDWeb.Server
                 if (i >= 0 && i < days) graph.GraphData[i]++;
             }
             return graph;
-        }
-
-        /// <summary>Runs the handler with the caller and the caller's tenant state locked.</summary>
-        public static IResult Locked(HttpContext ctx, StandInStore store, Func<Caller, TenantState, IResult> handler)
-        {
-            Caller c = ctx.Caller();
-            TenantState t = store.For(c.TenantId);
-            lock (t)
-            {
-                return handler(c, t);
-            }
         }
     }
 }
