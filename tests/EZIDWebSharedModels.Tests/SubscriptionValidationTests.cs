@@ -28,10 +28,10 @@ public class SubscriptionValidationTests
         { s => s.Countries.Clear(), "valid country" },
         { s => s.Subscription = null, "Subscription cannot be null" },
         { s => s.Subscription.Certificate = " ", "certificate for this subscription" },
-        { s => { s.Subscription.AutomaticallyFromAAD = true; s.Subscription.TenantID = "contoso"; }, "source tenant ID" },
-        { s => { s.Subscription.AutomaticallyFromAAD = true; s.Subscription.TenantID = Tenant; }, null },
-        { s => { s.Subscription.AutomaticallyFromAAD = true; s.Subscription.TenantID = Tenant; s.Subscription.AllAADUsers = false; s.Subscription.HRSourceGroupID = "hr"; }, "source tenant ID" },
-        { s => { s.Subscription.AutomaticallyFromAAD = true; s.Subscription.TenantID = Tenant; s.Subscription.AllAADUsers = false; s.Subscription.HRSourceGroupID = Tenant; }, null },
+        { s => { s.Subscription.AutomaticallyFromAAD = true; s.Subscription.TenantID = Tenant; s.Subscription.HRSourceTenantID = "contoso"; }, "source tenant ID" },
+        { s => { s.Subscription.AutomaticallyFromAAD = true; s.Subscription.HRSourceTenantID = Tenant; }, null },
+        { s => { s.Subscription.AutomaticallyFromAAD = true; s.Subscription.HRSourceTenantID = Tenant; s.Subscription.AllAADUsers = false; s.Subscription.HRSourceGroupID = "hr"; }, "source group ID" },
+        { s => { s.Subscription.AutomaticallyFromAAD = true; s.Subscription.HRSourceTenantID = Tenant; s.Subscription.AllAADUsers = false; s.Subscription.HRSourceGroupID = Tenant; }, null },
     };
 
     [Theory]

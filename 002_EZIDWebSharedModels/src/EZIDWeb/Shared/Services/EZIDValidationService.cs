@@ -747,17 +747,17 @@ namespace EZIDWeb.Shared.Services
             {
                 return new APIResultModel(false, $"Error: Please enter the certificate for this subscription");
             }
-            // The tenant ID is required only for automatic import from AAD. The source group must
+            // The source tenant ID is required only for automatic import from AAD. The source group must
             // also be a GUID unless all AAD users are imported.
             if (sub.AutomaticallyFromAAD)
             {
-                if (!FormatCheckerService.IsGuid(sub.TenantID))
+                if (!FormatCheckerService.IsGuid(sub.HRSourceTenantID))
                 {
                     return new APIResultModel(false, $"Error: Please enter a valid source tenant ID for user import");
                 }
                 if (!sub.AllAADUsers && !FormatCheckerService.IsGuid(sub.HRSourceGroupID))
                 {
-                    return new APIResultModel(false, $"Error: Please enter a valid source tenant ID for user import");
+                    return new APIResultModel(false, EZIDConstants.InvalidHRGroup);
                 }
             }
             return new APIResultModel(true);
