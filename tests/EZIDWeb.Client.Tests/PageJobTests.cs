@@ -202,5 +202,23 @@ namespace EZIDWeb.Client.Tests
             var stored = JsonSerializer.Deserialize<MFASettingsInfoResult>(await Call("api/SubscriptionHtml/MFASettingForDeviceInfo?provisioningUsername=dave@contoso.test"));
             Assert.Equal("MFA", stored.Type);
         }
+
+        [Fact]
+        public async Task MFASettingInfo_EditOpensTheSettingAndSavesIt()
+        {
+            await Call("api/SubscriptionHtml/EnrollDevice", new MFASettingRequest { SubscriptionID = "sub", ProvisioningUsername = "erin@contoso.test" });
+            NavigateTo("MFASettingInfo?provisioningUsername=erin@contoso.test");
+            await Press(Render<MFASettingInfo>(), "Edit");
+            Assert.Contains("/ManageAuthenticator?id=erin@contoso.test&type=MFA", Uri);
+
+            var cut = Render<ManageAuthenticator>();
+            cut.WaitForState(() => cut.FindComponents<MudTextField<string>>().Any(f => f.Instance.Label == "Error message"), Wait);
+            await cut.FindComponents<MudTextField<string>>().Single(f => f.Instance.Label == "Error message").Find("input").ChangeAsync(new ChangeEventArgs { Value = "renewed" });
+            await Press(cut, "Save");
+
+            cut.WaitForAssertion(() => Assert.EndsWith("/Authenticators?type=MFA", Uri), Wait);
+            var stored = JsonSerializer.Deserialize<MFASettingsInfoResult>(await Call("api/SubscriptionHtml/MFASettingForDeviceInfo?provisioningUsername=erin@contoso.test"));
+            Assert.Equal("renewed", stored.ErrorMessage);
+        }
     }
 }

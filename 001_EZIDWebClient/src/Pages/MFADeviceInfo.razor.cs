@@ -65,7 +65,7 @@ namespace EZIDWeb.Client.Pages
         /// </summary>
         private async Task EditMFADevice()
         {
-            _navigationManager.NavigateTo($"/ManageAuthenticators?id={_mfaSettingsInfoResult.ID}&type={_mfaSettingsInfoResult.Type}&errorMessage={_mfaSettingsInfoResult.ErrorMessage}");
+            _navigationManager.NavigateTo($"/ManageAuthenticator?id={_mfaSettingsInfoResult.ID}&type={_mfaSettingsInfoResult.Type}&errorMessage={_mfaSettingsInfoResult.ErrorMessage}");
         }
     }
 }

@@ -61,7 +61,7 @@ namespace EZIDWeb.Client.Pages
 		private async Task EditMFADevice()
 		{
 			// The id parameter here takes the provisioning username, not the setting ID.
-			_navigationManager.NavigateTo($"/ManageAuthenticators?id={_mfaSettingsInfoResult.ProvisioningUsername}&type={_mfaSettingsInfoResult.Type}&errorMessage={_mfaSettingsInfoResult.ErrorMessage}");
+			_navigationManager.NavigateTo($"/ManageAuthenticator?id={_mfaSettingsInfoResult.ProvisioningUsername}&type={_mfaSettingsInfoResult.Type}&errorMessage={_mfaSettingsInfoResult.ErrorMessage}");
 		}
 
 		/// <summary>
