@@ -23,8 +23,6 @@ namespace ClientStubs.SignIn
         private readonly IConfiguration _config;
         private readonly IJSRuntime _js;
         private readonly NavigationManager _navigation;
-        private SignInUser _user;
-        private bool _restored;
 
         public StandInSignIn(IConfiguration config, IJSRuntime js, NavigationManager navigation)
         {
@@ -137,21 +135,15 @@ namespace ClientStubs.SignIn
                 .FirstOrDefault(u => string.Equals(u.UserPrincipalName, upn, StringComparison.OrdinalIgnoreCase));
         }
 
-        // The signed-in user is read back from sessionStorage once, so a reload keeps it.
+        // The signed-in user is read from sessionStorage on every call, so a reload keeps it and every
+        // instance (the HTTP handlers' scopes hold their own) answers with the current user.
         private async Task<SignInUser> GetUserAsync()
         {
-            if (!_restored)
-            {
-                _user = FindUser(await _js.InvokeAsync<string>("sessionStorage.getItem", StorageKey));
-                _restored = true;
-            }
-            return _user;
+            return FindUser(await _js.InvokeAsync<string>("sessionStorage.getItem", StorageKey));
         }
 
         private async Task SetUserAsync(SignInUser user)
         {
-            _user = user;
-            _restored = true;
             if (user != null)
             {
                 await _js.InvokeVoidAsync("sessionStorage.setItem", StorageKey, user.UserPrincipalName);
