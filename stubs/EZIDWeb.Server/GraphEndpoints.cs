@@ -35,7 +35,7 @@ namespace EZIDWeb.Server
                 string prefix = m.Groups[1].Value.Replace("''", "'");
                 objects = objects.Where(o => o.displayName != null && o.displayName.StartsWith(prefix, StringComparison.OrdinalIgnoreCase));
             }
-            return Results.Text(Reply.Json(new { value = objects.OrderBy(o => o.displayName).ToList() }), "application/json");
+            return Reply.Bare(new { value = objects.OrderBy(o => o.displayName).ToList() });
         }
     }
 }

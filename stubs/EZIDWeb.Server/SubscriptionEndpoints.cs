@@ -254,7 +254,7 @@ namespace EZIDWeb.Server
 
                 DateTime start = DateTime.UtcNow.Date.AddDays(1 - days);
                 List<StoredSCRequest> inPeriod = t.Requests.Where(r => r.DateRequested >= start).ToList();
-                List<StoredSCRequest> inUse = t.Requests.Where(r => r.Approved == true && r.Deleted != true).ToList();
+                List<StoredSCRequest> inUse = InUse(t).ToList();
                 SCDashboardModel model = new()
                 {
                     AvailableSCs = Math.Max(0, store.Data.Inventory.Sum(i => i.Stock) - inUse.Count),
@@ -283,12 +283,15 @@ namespace EZIDWeb.Server
                 if (t.Sub == null) return Wrapped(false, EZIDConstants.SUBDOESNTEXIST);
                 if (!store.IsAdmin(t, c)) return Wrapped(false, EZIDConstants.ACCESSERROR);
                 var inStock = store.Data.Inventory
-                    .Where(i => i.Stock > t.Requests.Count(r => r.Approved == true && r.Deleted != true && r.SCType == i.KeyName))
+                    .Where(i => i.Stock > InUse(t).Count(r => r.SCType == i.KeyName))
                     .Select(i => new { i.KeyName, i.ImageUrl })
                     .ToList();
                 return WrappedData(inStock);
             }));
         }
+
+        /// <summary>The tenant's cards in use: approved and not deleted.</summary>
+        private static IEnumerable<StoredSCRequest> InUse(TenantState t) => t.Requests.Where(r => r.Approved == true && r.Deleted != true);
 
         private static LineGraphDataModel PerDay(DateTime start, int days, string series, IEnumerable<DateTime> dates)
         {
