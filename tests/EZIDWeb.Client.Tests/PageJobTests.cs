@@ -5,6 +5,7 @@ using EZIDWeb.Client.Shared;
 using EZIDWeb.Shared.Models;
 using EZIDWeb.Shared.Services;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
@@ -43,12 +44,14 @@ namespace EZIDWeb.Client.Tests
         public async Task SignUp_CreatesTheSubscriptionWithAPickedOwner()
         {
             var cut = Render<SignUp>();
-            await Fill(cut, ("SubscriptionID", "cert-signup"));
-            Assert.True(cut.FindAll("button").Single(b => b.TextContent.Trim() == "RegisterBTN").HasAttribute("disabled"));
-
+            cut.WaitForElement("#SubscriptionID", Wait);
             var picker = cut.FindComponent<MudAutocomplete<AADObjectModel>>();
             var hits = await cut.InvokeAsync(() => picker.Instance.SearchFunc("ali", CancellationToken.None));
             await cut.InvokeAsync(() => picker.Instance.ValueChanged.InvokeAsync(Assert.Single(hits)));
+            Assert.True(cut.FindAll("button").Single(b => b.TextContent.Trim() == "RegisterBTN").HasAttribute("disabled"));
+
+            // Typing the ID after the owners is what enables the button.
+            await Fill(cut, ("SubscriptionID", "cert-signup"));
             await Press(cut, "RegisterBTN");
 
             cut.WaitForAssertion(() => Assert.EndsWith("/Settings", Uri), Wait);
@@ -72,6 +75,12 @@ namespace EZIDWeb.Client.Tests
             cut.WaitForAssertion(() => Assert.Contains(EZIDConstants.SUBCHANGED, Snackbars), Wait);
             var stored = JsonSerializer.Deserialize<SubscriptionModel>(await Call("api/Subscription/GetExistingRegistration"));
             Assert.Equal($"{EZIDConstants.YK5CNANO},{EZIDConstants.YK5},{EZIDConstants.YK5C}", stored.Subscription.AvailableSCTypes);
+
+            // A save that times out says so and gives the button back.
+            Token.TimeOut = "EditSubscription";
+            await Press(cut, "SaveChangesBTN");
+            cut.WaitForAssertion(() => Assert.Contains("Error contacting server, please try again", Snackbars), Wait);
+            Assert.DoesNotContain("SavingChangesBTN", cut.Markup);
         }
 
         [Fact]
@@ -189,6 +198,19 @@ namespace EZIDWeb.Client.Tests
 
             await Press(cut, "Edit");
             Assert.EndsWith("/EditEZResource?id=ezsc-lab-02&type=EZSmartCard&provisioningUsername=", Uri);
+        }
+
+        [Fact]
+        public async Task EZDeviceInfo_ShowsTheResourceItsQueryNames()
+        {
+            Token.Tenant = DirectoryTenant;
+            NavigateTo("EZDeviceInfo?id=ezsc-lab-02&type=EZSmartCard&provisioningUsername=bob@contoso.test");
+            var cut = Render<EZDeviceInfo>();
+            cut.WaitForAssertion(() => Assert.Contains("ID: ezsc-lab-02", cut.Markup), Wait);
+
+            // The subscription is the page's last path segment, without its query.
+            var sent = QueryHelpers.ParseQuery(new Uri("http://localhost" + Token.Requests.Single(r => r.Contains("EZResourceInfo"))).Query);
+            Assert.Equal(("EZDeviceInfo", "ezsc-lab-02", "EZSmartCard"), (sent["subscriptionID"].Single(), sent["id"].Single(), sent["type"].Single()));
         }
 
         [Fact]

@@ -125,10 +125,13 @@ namespace EZIDWeb.Client.Tests
             public string Tenant { get; set; } = Guid.NewGuid().ToString();
             public User User { get; set; }
             public List<string> Requests { get; } = new();
+            /// <summary>A request whose path contains this text fails as a timed-out request does.</summary>
+            public string TimeOut { get; set; }
 
             protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
             {
                 lock (Requests) Requests.Add(request.RequestUri!.PathAndQuery);
+                if (TimeOut != null && request.RequestUri.AbsolutePath.Contains(TimeOut)) throw new TaskCanceledException("The request timed out.");
                 string claims = JsonSerializer.Serialize(new Dictionary<string, string>
                 {
                     ["iss"] = Tenant, ["uid"] = User.Id, ["name"] = User.Name, ["preferred_username"] = User.Upn,

@@ -373,7 +373,7 @@ namespace EZIDWeb.Client.Pages
             }
             else if (_requestModel.AuditType.Equals("PUK Changes"))
             {
-                RenderLogs(builder, _pukChanges, "PUK Retrievals", SavePUKChangesLogsAsync, FilterFunc, "Date Requested", ColumnStyle,
+                RenderLogs(builder, _pukChanges, "PUK Changes", SavePUKChangesLogsAsync, FilterFunc, "Date Requested", ColumnStyle,
                     new AuditColumn<DBPUKChangedAudit>("Request Date", x => x.DateChanged),
                     new AuditColumn<DBPUKChangedAudit>("Smart Card Serial Number", x => x.SerialNumber),
                     new AuditColumn<DBPUKChangedAudit>("User Alias", x => x.AssignedAlias));

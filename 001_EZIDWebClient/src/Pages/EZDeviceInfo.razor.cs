@@ -44,7 +44,7 @@ namespace EZIDWeb.Client.Pages
             _loading = true;
             _id = GetQueryValue("id", _navigationManager.Uri)!;
             _type = GetQueryValue("type", _navigationManager.Uri)!;
-            _subscriptionID = _navigationManager.Uri.Split("/").LastOrDefault()!;
+            _subscriptionID = new Uri(_navigationManager.Uri).AbsolutePath.Split("/").LastOrDefault()!;
             _provisioningUsername = GetQueryValue("provisioningUsername", _navigationManager.Uri)!;
             var result = await _httpService.CallGetApiAsync(_httpService.BackendUrl + "api/SubscriptionHtml/EZResourceInfo?subscriptionID=" + _subscriptionID+ "&id="+_id+ "&type=" + _type + "&provisioningUsername=" + _provisioningUsername);
 			if (result.Success)
@@ -55,9 +55,8 @@ namespace EZIDWeb.Client.Pages
 			else
 			{
 				_loading = false;
-				bool? result2 = await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-				if (result2 != null)
-					_navigationManager.NavigateTo($"/EZManage");
+				await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
+				_navigationManager.NavigateTo($"/EZManage");
 			}
             _loading = false;
         }

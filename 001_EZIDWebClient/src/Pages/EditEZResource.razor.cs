@@ -45,7 +45,7 @@ namespace EZIDWeb.Client.Pages
         protected override async Task OnInitializedAsync()
         {
             _loading = true;
-            _subscriptionID = _navigationManager.Uri.Split("/").LastOrDefault()!;
+            _subscriptionID = new Uri(_navigationManager.Uri).AbsolutePath.Split("/").LastOrDefault()!;
             _type = GetQueryValue("type", _navigationManager.Uri)!;
             _id = GetQueryValue("id", _navigationManager.Uri)!;
             _provisioningUsername = GetQueryValue("provisioningUsername", _navigationManager.Uri)!;
@@ -56,11 +56,8 @@ namespace EZIDWeb.Client.Pages
                 _loading = false;
             } else {
                 _loading = false;
-                // With only a cancel button, the dialog returns null on every path, so the
-                // navigation below may never run.
-                bool? result2 = await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-                if (result2 != null)
-                    _navigationManager.NavigateTo($"/EZManage");
+                await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
+                _navigationManager.NavigateTo($"/EZManage");
             }
         }
 

@@ -42,7 +42,7 @@ namespace EZIDWeb.Client.Pages
             _loading = true;
 			_id = GetQueryValue("id", _navigationManager.Uri)!;
 			_type = GetQueryValue("type", _navigationManager.Uri)!;
-			_subscriptionID = _navigationManager.Uri.Split("/").LastOrDefault()!;
+			_subscriptionID = new Uri(_navigationManager.Uri).AbsolutePath.Split("/").LastOrDefault()!;
 			var result = await _httpService.CallGetApiAsync(_httpService.BackendUrl + "api/SubscriptionHtml/MFASettingForDeviceInfo?subscriptionID=" + _subscriptionID + "&id=" + _id + "&type=" + _type + "&provisioningUsername=" + _provisioningUsername);
 			if (result.Success)
 			{
@@ -52,11 +52,8 @@ namespace EZIDWeb.Client.Pages
 			else
 			{
 				_loading = false;
-				bool? result2 = await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-				// With only a cancel button, the dialog may return null and leave the user on this
-				// page.
-				if (result2 != null)
-					_navigationManager.NavigateTo($"/Authenticators?type=MFA");
+				await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
+				_navigationManager.NavigateTo($"/Authenticators?type=MFA");
 			}
         }
 

@@ -42,7 +42,7 @@ namespace EZIDWeb.Client.Pages
 			_loading = true;
 			_id = GetQueryValue("id", _navigationManager.Uri)!;
 			_type = GetQueryValue("type", _navigationManager.Uri)!;
-			_subscriptionID = _navigationManager.Uri.Split("/").LastOrDefault()!;
+			_subscriptionID = new Uri(_navigationManager.Uri).AbsolutePath.Split("/").LastOrDefault()!;
 			_provisioningUsername = GetQueryValue("provisioningUsername", _navigationManager.Uri)!;
 			var result = await _httpService.CallGetApiAsync(_httpService.BackendUrl + "api/SubscriptionHtml/MFASettingForDeviceInfo?subscriptionID=" + _subscriptionID + "&id=" + _id + "&type=" + _type + "&provisioningUsername=" + _provisioningUsername);
 			if (result.Success)
@@ -51,9 +51,8 @@ namespace EZIDWeb.Client.Pages
 			}
 			else
 			{
-				bool? result2 = await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-				if (result2 != null)
-					_navigationManager.NavigateTo($"/Authenticators?type=MFA");
+				await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
+				_navigationManager.NavigateTo($"/Authenticators?type=MFA");
 			}
 			_loading = false;
 		}

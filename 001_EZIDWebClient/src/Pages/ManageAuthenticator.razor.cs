@@ -44,7 +44,7 @@ namespace EZIDWeb.Client.Pages
         /// </summary>
         protected override async Task OnInitializedAsync() {
             _loading = true;
-            _subscriptionId = _navigationManager.Uri.Split("/").LastOrDefault()!;
+            _subscriptionId = new Uri(_navigationManager.Uri).AbsolutePath.Split("/").LastOrDefault()!;
 			_type = GetQueryValue("type",_navigationManager.Uri)!;
             _id = GetQueryValue("id",_navigationManager.Uri)!;
             _provUser = GetQueryValue("provisioningUsername", _navigationManager.Uri)!;
@@ -63,8 +63,8 @@ namespace EZIDWeb.Client.Pages
 				}
 				else {
 					_loading = false;
-					bool? result2 = await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-					if (result2 != null) _navigationManager.NavigateTo($"/EZManage"); 
+					await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
+					_navigationManager.NavigateTo($"/EZManage"); 
 				}
 
 			}

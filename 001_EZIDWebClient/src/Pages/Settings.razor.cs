@@ -306,10 +306,9 @@ namespace EZIDWeb.Client.Pages
             _savingDomains = true;
             if (!string.IsNullOrWhiteSpace(_newPin))
             {
-                // Comma-separated input adds several PINs at once, e.g. "1234,0000" becomes two
-                // entries. Entries are not trimmed or checked for duplicates, so "1234, 0000"
-                // sends " 0000" with a leading space.
-                var pins = _newPin.Split(",").ToList();
+                // Comma-separated input adds several PINs at once, e.g. "1234, 0000" becomes two
+                // trimmed entries. Entries are not checked for duplicates.
+                var pins = _newPin.Split(",", StringSplitOptions.TrimEntries).ToList();
 
                 try
                 {
@@ -570,8 +569,8 @@ namespace EZIDWeb.Client.Pages
 
         private async Task SaveChangesAsync()
         {
-            // _registering drives the subscription card's save spinner. It is only cleared on a
-            // normal return, so an exception leaves the button disabled.
+            // _registering drives the subscription card's save spinner. It is cleared after the
+            // save, whether it succeeded, failed or threw.
             _registering = true;
 
             if (_subscription is not null)
@@ -588,25 +587,39 @@ namespace EZIDWeb.Client.Pages
                 }
             }
 
-            // This runs even when _subscription is null, in which case "null" is posted.
-            var result = await _httpService!.PostToBackend($"{_navigationManager!.BaseUri}api/Subscription/EditSubscription", JsonSerializer.Serialize(_subscription));
-            if (result.Success)
+            try
             {
-                result = JsonSerializer.Deserialize<APIResultModel>(result.Message) ?? new APIResultModel(false, _localizer!["Error contacting server, please try again"]);
+                // This runs even when _subscription is null, in which case "null" is posted.
+                var result = await _httpService!.PostToBackend($"{_navigationManager!.BaseUri}api/Subscription/EditSubscription", JsonSerializer.Serialize(_subscription));
                 if (result.Success)
                 {
-                    Snackbar!.Add(_localizer![result.Message], Severity.Success);
-                    // A reload after success resets the checkboxes and lists to what the server
-                    // stored.
-                    await GetSubscriptionAsync();
+                    result = JsonSerializer.Deserialize<APIResultModel>(result.Message) ?? new APIResultModel(false, _localizer!["Error contacting server, please try again"]);
+                    if (result.Success)
+                    {
+                        Snackbar!.Add(_localizer![result.Message], Severity.Success);
+                        // A reload after success resets the checkboxes and lists to what the server
+                        // stored.
+                        await GetSubscriptionAsync();
+                    }
+                    else
+                    {
+                        Snackbar!.Add(_localizer![result.Message], Severity.Error);
+                    }
                 }
                 else
                 {
-                    Snackbar!.Add(_localizer![result.Message], Severity.Error);
+                    Snackbar!.Add(_localizer!["Error contacting server, please try again"], Severity.Error);
                 }
             }
-            else
+            catch (Exception ex)
             {
+                var error = new Error()
+                {
+                    Name = "Error saving subscription",
+                    Message = ex.Message
+                };
+
+                await AppInsights!.TrackException(new() { Exception = error, SeverityLevel = SeverityLevel.Error, });
                 Snackbar!.Add(_localizer!["Error contacting server, please try again"], Severity.Error);
             }
             _registering = false;
@@ -1018,13 +1031,13 @@ namespace EZIDWeb.Client.Pages
                 RenderDropdown(builder, 27, SIEMTypeSelected, subscription.SIEMType, AppConstants.SIEMTYPES, Text("SIEMProvider"));
                 builder.CloseElement();
 
-                // Provider names are compared exactly to the SIEMTYPES entries. Any other provider
-                // shows no credential fields or test button, and a null SIEMType would throw here.
-                if (subscription.SIEMType.Equals("Sentinel"))
+                // Provider names are compared exactly to the SIEMTYPES entries. Any other provider,
+                // or none, shows no credential fields or test button.
+                if ("Sentinel".Equals(subscription.SIEMType))
                 {
                     RenderSIEMFields(builder, 28, Text("WorkspaceID"), Text("EnterWorkspaceID"), Text("WorkspaceKey"), Text("EnterWorkspaceKey"));
                 }
-                else if (subscription.SIEMType.Equals("Crowd Strike LogScale"))
+                else if ("Crowd Strike LogScale".Equals(subscription.SIEMType))
                 {
                     RenderSIEMFields(builder, 29, Text("Ingestion Endpoint"), Text("EnterIngestion"), Text("Ingestion Token"), Text("EnterIngestionToken"));
                 }

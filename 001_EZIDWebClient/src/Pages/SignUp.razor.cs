@@ -116,8 +116,7 @@ namespace EZIDWeb.Client.Pages
         }
 
         /// <summary>
-        /// Only owner changes call this. Editing the Subscription ID field does not refresh
-        /// _canSubmit.
+        /// Owner changes and edits of the Subscription ID field call this to refresh _canSubmit.
         /// </summary>
         private void checkSubmit()
         {
@@ -306,7 +305,7 @@ namespace EZIDWeb.Client.Pages
             builder.AddComponentParameter(96, "Placeholder", _localizer["Enter Subscription ID"]);
             // The Subscription ID input is bound to the model's Certificate property.
             builder.AddComponentParameter(97, "Value", _subscription.Subscription.Certificate);
-            builder.AddComponentParameter(98, "ValueChanged", EventCallback.Factory.Create<string>(this, value => _subscription.Subscription.Certificate = value));
+            builder.AddComponentParameter(98, "ValueChanged", EventCallback.Factory.Create<string>(this, value => { _subscription.Subscription.Certificate = value; checkSubmit(); }));
             // EditForm needs ValueExpression to find the field for validation messages, so it must
             // point to the same member as Value.
             builder.AddComponentParameter(99, "ValueExpression", (Expression<Func<string>>)(() => _subscription.Subscription.Certificate));

@@ -49,7 +49,7 @@ namespace EZIDWeb.Client.Shared
             var authState = await authenticationStateTask;
             var user = authState.User;
 
-            // Anonymous users make no requests and keep all flags false.
+            // Anonymous users make no requests and have all flags cleared.
             if (user.Identity != null && user.Identity.IsAuthenticated == true)
             {
                 var _apiResult = await _httpService.CallGetApiAsync($"{_navigationManager.BaseUri}api/Subscription/AmIAdmin");
@@ -70,10 +70,15 @@ namespace EZIDWeb.Client.Shared
                     }
                     else
                     {
+                        isHRAdmin = false;
                         await CheckAuditAdminAsync();
                     }
                 }
 
+            }
+            else
+            {
+                isAdmin = isHRAdmin = isAuditAdmin = false;
             }
         }
         private async Task CheckAuditAdminAsync()
