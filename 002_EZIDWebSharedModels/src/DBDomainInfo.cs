@@ -10,7 +10,7 @@ namespace EZIDWeb.Shared.Models
 	{
 		public DBDomainInfo() { }
 		/// <summary>
-		/// Copies the listed settings from oldDomain into a new instance.
+		/// Copies every setting from oldDomain into a new instance.
 		/// </summary>
 		public DBDomainInfo(DBDomainInfo oldDomain)
 		{
@@ -27,6 +27,9 @@ namespace EZIDWeb.Shared.Models
 			ITDeskBootstrap = oldDomain.ITDeskBootstrap;
 			KeyType = oldDomain.KeyType;
 			UserMappingEnabled = oldDomain.UserMappingEnabled;
+			SmartCardEnabled = oldDomain.SmartCardEnabled;
+			FIDO2KeyEnabled = oldDomain.FIDO2KeyEnabled;
+			PhoneEnabled = oldDomain.PhoneEnabled;
 		}
 
 		[JsonPropertyName("SubscriptionID")]

@@ -85,15 +85,14 @@ namespace EZIDWeb.Shared.Models
 
 		public DBSubModel() { }
 		/// <summary>
-		/// Copies the listed properties one by one. CertificateLocation, AutomaticallyFromAAD,
-		/// HRSourceGroupID, HRSourceTenantID and AllAADUsers are not assigned here, so the copy
-		/// keeps this class's initializer values for them.
+		/// Copies every property one by one.
 		/// </summary>
 		public DBSubModel(DBSubModel sub)
 		{
 			SubscriptionID = sub.SubscriptionID;
 			TenantID = sub.TenantID;
 			Certificate = sub.Certificate;
+			CertificateLocation = sub.CertificateLocation;
 			ExpiryDate = sub.ExpiryDate;
 			SupportVersion = sub.SupportVersion;
 			CompanyBought = sub.CompanyBought;
@@ -116,6 +115,10 @@ namespace EZIDWeb.Shared.Models
 			SIEMKeyLocation = sub.SIEMKeyLocation;
 			SIEMURL = sub.SIEMURL;
 			SIEMID = sub.SIEMID;
+			AutomaticallyFromAAD = sub.AutomaticallyFromAAD;
+			HRSourceGroupID = sub.HRSourceGroupID;
+			HRSourceTenantID = sub.HRSourceTenantID;
+			AllAADUsers = sub.AllAADUsers;
 		}
     }
 }

@@ -165,7 +165,7 @@ namespace EZIDWeb.Client.Tests
         {
             await CreateSubscriptionAsync();
             var cut = Render<Support>();
-            await Fill(cut, ("SupportQuery", "Reader not found"), ("Severity", "1"), ("ContactEmail", "alice@contoso.test"));
+            await Fill(cut, ("SupportQuery", "Reader not found on my laptop"), ("Severity", "1"), ("ContactEmail", "alice@contoso.test"));
             await cut.Find("#SupportForm").SubmitAsync();
 
             cut.WaitForAssertion(() => Assert.Contains(EZIDConstants.MediumSupport, Snackbars), Wait);

@@ -1,3 +1,4 @@
+using System.Text.Json;
 using EZIDWeb.Shared.Models;
 using EZIDWeb.Shared.Services;
 using SSHManWeb.Shared.Models;
@@ -81,6 +82,15 @@ public class ModelConstructorTests
         Assert.Equal(("a1", "Ann", "User"), (d.BootstrapAdmins.Single().ObjectId, d.BootstrapAdmins[0].FriendlyName, d.BootstrapAdmins[0].ObjectType));
         Assert.Same(cas, d.CAs);
         Assert.Equal("sub7", new DomainDetailsModel("sub7").DomainSettings.SubscriptionID);
+    }
+
+    [Fact]
+    public void SubscriptionAndDomainCopies_KeepEverySetting()
+    {
+        var sub = new DBSubModel { CertificateLocation = "vault/cert", AutomaticallyFromAAD = true, HRSourceGroupID = "g1", HRSourceTenantID = "t1", AllAADUsers = false };
+        Assert.Equal(JsonSerializer.Serialize(sub), JsonSerializer.Serialize(new DBSubModel(sub)));
+        var domain = new DBDomainInfo { SmartCardEnabled = false, FIDO2KeyEnabled = false, PhoneEnabled = true };
+        Assert.Equal(JsonSerializer.Serialize(domain), JsonSerializer.Serialize(new DBDomainInfo(domain)));
     }
 
     [Fact]

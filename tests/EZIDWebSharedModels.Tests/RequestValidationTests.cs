@@ -138,7 +138,7 @@ public class RequestValidationTests
     [MemberData(nameof(SupportCases))]
     public void ValidateInternalSupportReq(Action<InternalSupportRequest> change, string expected)
     {
-        var s = new InternalSupportRequest { SupportQuery = "Card locked", ContactEmail = "ann@contoso.test", ContactPhone = "+1 555 0100", Certificate = "CERT" };
+        var s = new InternalSupportRequest { SupportQuery = "Card locked after three wrong PINs", ContactEmail = "ann@contoso.test", ContactPhone = "+1 555 0100", Certificate = "CERT" };
         change(s);
         Check.Result(expected, EZIDValidationService.ValidateInternalSupportReq(s));
         Check.Result("cannot be empty or null", EZIDValidationService.ValidateInternalSupportReq(null));

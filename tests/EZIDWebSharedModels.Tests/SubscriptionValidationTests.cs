@@ -61,6 +61,7 @@ public class SubscriptionValidationTests
     [InlineData("Crowd Strike LogScale", "x.crowdstrike.com", " ", true, "Invalid Ingestion Token")]
     [InlineData("Crowd Strike LogScale", "x.crowdstrike.com", " ", false, null)]
     [InlineData("sentinel", Tenant, "key", true, "Invalid SIEM provider")]
+    [InlineData(null, Tenant, "key", true, "Invalid SIEM provider")]
     public void ValidateSIEMInfo(string type, string id, string key, bool checkKey, string expected)
     {
         var s = Sub();

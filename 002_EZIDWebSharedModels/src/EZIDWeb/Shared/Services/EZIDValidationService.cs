@@ -100,7 +100,7 @@ namespace EZIDWeb.Shared.Services
             // The provider checks below still run after an unknown type has been flagged, and each
             // failing check overwrites Message. Only the last failure's text reaches the caller,
             // while Success stays false.
-            if (tenantInfo.Subscription.SIEMType.Equals("Sentinel"))
+            if ("Sentinel".Equals(tenantInfo.Subscription.SIEMType))
             {
                 if (!FormatCheckerService.IsGuid(tenantInfo.Subscription.SIEMID))
                 {
@@ -822,7 +822,7 @@ namespace EZIDWeb.Shared.Services
                 result.Success = false;
                 result.Message = "Please enter a description of the problem you are facing.";
             }
-            else if (supportReq.SupportQuery.Length > 3000)
+            else if (supportReq.SupportQuery.Length < 20 || supportReq.SupportQuery.Length > 3000)
             {
                 result.Success = false;
                 result.Message = "Please enter a description between 20 and 3000 characters";
