@@ -81,6 +81,11 @@ namespace EZIDWeb.Client.Tests
             await Press(cut, "SaveChangesBTN");
             cut.WaitForAssertion(() => Assert.Contains("Error contacting server, please try again", Snackbars), Wait);
             Assert.DoesNotContain("SavingChangesBTN", cut.Markup);
+
+            // So does a save whose reload times out, and the page comes back.
+            Token.TimeOut = "GetExistingRegistration";
+            await Press(cut, "SaveChangesBTN");
+            cut.WaitForAssertion(() => Assert.Contains("SaveChangesBTN", cut.Markup), Wait);
         }
 
         [Fact]

@@ -143,7 +143,7 @@ namespace EZIDWeb.Client.Pages
                 Snackbar!.Add("Error contacting server, please refresh the page", Severity.Error);
             }
             // _loading is only cleared on a normal return. An exception from the HTTP call or the
-            // deserializers leaves the spinner showing.
+            // deserializers leaves the spinner showing, unless the save that reloads clears it.
             _loading = false;
         }
 
@@ -621,6 +621,8 @@ namespace EZIDWeb.Client.Pages
 
                 await AppInsights!.TrackException(new() { Exception = error, SeverityLevel = SeverityLevel.Error, });
                 Snackbar!.Add(_localizer!["Error contacting server, please try again"], Severity.Error);
+                // A reload that threw has left its spinner in place of the page.
+                _loading = false;
             }
             _registering = false;
         }
