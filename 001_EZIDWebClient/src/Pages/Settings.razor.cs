@@ -17,6 +17,10 @@ using EZIDSharedComponents.Components;
 using EZIDSharedComponents.ResourceFiles;
 using CyretroUIShared.Components;
 using Microsoft.Extensions.Localization;
+using CyretroUIShared.Models;
+using EZIDSharedComponents.Models;
+using EZIDWeb.Shared.Services;
+using CyretroCore.Core.Processor.Models;
 
 namespace EZIDWeb.Client.Pages
 {

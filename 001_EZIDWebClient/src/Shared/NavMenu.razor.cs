@@ -4,6 +4,10 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Routing;
+using Microsoft.Extensions.Localization;
+using MudBlazor;
+using SSHCertificatesClientSide.Services;
+using SSHManWeb.Shared.Models;
 
 namespace EZIDWeb.Client.Shared
 {
