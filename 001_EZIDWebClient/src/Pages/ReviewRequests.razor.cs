@@ -143,10 +143,10 @@ namespace EZIDWeb.Client.Pages
         /// the model by ApprovalComponent. After a successful decision, the pending list is
         /// reloaded so the handled request disappears.
         /// </summary>
-        private async Task ApproveDenyAsync(DBSCRequestModel newSC)
+        private async Task ApproveDenyAsync(DBSCRequestModel request)
         {
             APIResultModel results = await _httpService.PostToBackend(_navigationManager.BaseUri + "api/SmartCard/ApproveDenySCRequest", 
-                JsonSerializer.Serialize(newSC));
+                JsonSerializer.Serialize(request));
 
             if (results.Success)
             {

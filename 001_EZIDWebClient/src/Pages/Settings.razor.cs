@@ -43,11 +43,11 @@ namespace EZIDWeb.Client.Pages
         private bool _testingSIEM;
         private bool _savingSIEM;
         private bool _savingHR;
-        private bool _savingDomains;
+        private bool _addingPin;
         private SubscriptionModel? _subscription;
         private string _newPin = string.Empty;
         private string _selectedCountry = EZIDConstants.Countries.First().CountryName;
-        private DBClientVersionNumber _clientVersion = new();
+        private DBClientVersionNumber _blockedPinFormModel = new();
         private List<APIResultModel> _availableSCTypes = new();
         private List<AADObjectModel> _hrAdmins = new();
         private List<string> _blockedPins = new();
@@ -61,7 +61,7 @@ namespace EZIDWeb.Client.Pages
         protected override async Task OnInitializedAsync()
         {
             await GetSubscriptionAsync();
-            _savingDomains = false;
+            _addingPin = false;
             await GetBlockedPinsAsync();
             await GetHRAdminsAsync();
         }
@@ -237,23 +237,19 @@ namespace EZIDWeb.Client.Pages
             }
         }
 
-        /// <summary>
-        /// The parameter name is shared with the retries handler, but this handler sets
-        /// MinPinLength.
-        /// </summary>
-        private void PinLengthChanged(string pinRetries)
+        private void PinLengthChanged(string pinLength)
         {
-            if (_subscription is not null && int.TryParse(pinRetries, out var parsed))
+            if (_subscription is not null && int.TryParse(pinLength, out var parsed))
             {
                 _subscription.Subscription.MinPinLength = parsed;
             }
         }
 
-        private void SIEMTypeSelected(string locationSelected)
+        private void SIEMTypeSelected(string siemType)
         {
             if (_subscription is not null)
             {
-                _subscription.Subscription.SIEMType = locationSelected;
+                _subscription.Subscription.SIEMType = siemType;
             }
         }
 
@@ -307,7 +303,7 @@ namespace EZIDWeb.Client.Pages
         {
             // This flag drives the "Adding" spinner on the blocked-PIN button. It is set before
             // validation, so even an empty-input click briefly disables the button.
-            _savingDomains = true;
+            _addingPin = true;
             if (!string.IsNullOrWhiteSpace(_newPin))
             {
                 // Comma-separated input adds several PINs at once, e.g. "1234, 0000" becomes two
@@ -358,7 +354,7 @@ namespace EZIDWeb.Client.Pages
             {
                 Snackbar!.Add(_localizer!["Error: Invalid PIN"], Severity.Error);
             }
-            _savingDomains = false;
+            _addingPin = false;
         }
 
         private async Task TestSIEMConnectionAsync()
@@ -500,13 +496,9 @@ namespace EZIDWeb.Client.Pages
             _savingHR = false;
         }
 
-        /// <summary>
-        /// The parameter name is shared with the retries handler, but this handler sets
-        /// MaximumNumberOfYubis.
-        /// </summary>
-        private void NumberOfKeysChanged(string pinRetries)
+        private void NumberOfKeysChanged(string numberOfKeys)
         {
-            if (_subscription is not null && int.TryParse(pinRetries, out var parsed))
+            if (_subscription is not null && int.TryParse(numberOfKeys, out var parsed))
             {
                 _subscription.Subscription.MaximumNumberOfYubis = parsed;
             }
@@ -520,11 +512,11 @@ namespace EZIDWeb.Client.Pages
             }
         }
 
-        private void PinPolicyChanged(string touchPolicy)
+        private void PinPolicyChanged(string pinPolicy)
         {
             if (_subscription is not null)
             {
-                _subscription.Subscription.PinPolicy = touchPolicy;
+                _subscription.Subscription.PinPolicy = pinPolicy;
             }
         }
 
@@ -554,9 +546,9 @@ namespace EZIDWeb.Client.Pages
                 }
                 else
                 {
-                    foreach (var keys in EZIDConstants.VALIDSELFDISTRIBUTIONKEYS)
+                    foreach (var key in EZIDConstants.VALIDSELFDISTRIBUTIONKEYS)
                     {
-                        _availableSCTypes.Add(new APIResultModel(false, keys));
+                        _availableSCTypes.Add(new APIResultModel(false, key));
                     }
                 }
             }
@@ -566,7 +558,7 @@ namespace EZIDWeb.Client.Pages
         /// Handlers must exist because OwnersComponent is given this callback. Owner edits change
         /// the passed lists directly and are sent on the next save.
         /// </summary>
-        private void OwnersChanged(bool randy)
+        private void OwnersChanged(bool changed)
         {
 
         }
@@ -1148,9 +1140,9 @@ namespace EZIDWeb.Client.Pages
             builder.OpenElement(9, "div");
             builder.AddAttribute(10, "class", "col-sm-12 col-lg-12 col-md-12");
             builder.OpenComponent<EditForm>(11);
-            // _clientVersion is only a placeholder model that EditForm requires. The PIN input is
-            // bound to _newPin instead.
-            builder.AddComponentParameter(12, "Model", _clientVersion);
+            // _blockedPinFormModel is only a placeholder model that EditForm requires. The PIN
+            // input is bound to _newPin instead.
+            builder.AddComponentParameter(12, "Model", _blockedPinFormModel);
             builder.AddAttribute(13, "ChildContent", (RenderFragment<EditContext>)(editContext => form =>
             {
                 form.OpenElement(0, "div");
@@ -1158,7 +1150,7 @@ namespace EZIDWeb.Client.Pages
                 RenderFormField(form, 2, "BlockedPin", Text("Pin"), Text("Enter new blocked pin"), _newPin, value => _newPin = value, () => _newPin);
                 form.OpenElement(3, "div");
                 form.AddAttribute(4, "class", "col-sm-6 col-lg-6 col-md-6");
-                if (_savingDomains)
+                if (_addingPin)
                 {
                     form.OpenElement(5, "button");
                     form.AddAttribute(6, "disabled");

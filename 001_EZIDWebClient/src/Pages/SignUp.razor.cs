@@ -63,7 +63,7 @@ namespace EZIDWeb.Client.Pages
             {
                 // The response body is expected to be a bare JSON boolean. Any other shape makes
                 // Deserialize throw.
-                _registered = JsonSerializer.Deserialize<bool>(RegResults.Message)!;
+                _registered = JsonSerializer.Deserialize<bool>(RegResults.Message);
 
                 if (_registered)
                     _navigationManager.NavigateTo("Settings", false, false);
@@ -110,7 +110,7 @@ namespace EZIDWeb.Client.Pages
         /// The bool argument from OwnersComponent is ignored. Any change to the owners simply runs
         /// validation again.
         /// </summary>
-        private void OwnersChanged(bool randy)
+        private void OwnersChanged(bool changed)
         {
             checkSubmit();
         }
