@@ -29,7 +29,7 @@ namespace EZIDWeb.Client.Pages
 
         private EZIDWeb.Shared.Models.SCDashboardModel _dashboardInfo30 { get; set; } = default!;
         private EZIDWeb.Shared.Models.SCDashboardModel _dashboardInfo7 { get; set; } = default!;
-        private EZIDWeb.Shared.Models.SCDashboardModel _dashboardInfo1 { get; set; } = default!;
+        private EZIDWeb.Shared.Models.SCDashboardModel _dashboardInfoLastYear { get; set; } = default!;
 
         private bool _loading = false;
         private bool _inventoryDetails = false;
@@ -82,12 +82,12 @@ namespace EZIDWeb.Client.Pages
 
         private async Task GetLastYearAsync()
         {
-            if (_dashboardInfo1 != null)
+            if (_dashboardInfoLastYear != null)
                 // We already have that information, don't need to get it again
                 return;
 
             _miniLoading = true;
-            _dashboardInfo1 = await GetDashboardInfoAsync("Last Year");
+            _dashboardInfoLastYear = await GetDashboardInfoAsync("Last Year");
             _miniLoading = false;
         }
 
@@ -151,9 +151,9 @@ namespace EZIDWeb.Client.Pages
         /// returns an error model instead of null, so the caller stores it and that period is never
         /// fetched again.
         /// </summary>
-        private async Task<SCDashboardModel> GetDashboardInfoAsync(string value)
+        private async Task<SCDashboardModel> GetDashboardInfoAsync(string period)
         {
-            var result = await _httpService.CallGetApiAsync(_navigationManager.BaseUri + "api/Subscription/GetDashboard?timeLength=" + value);
+            var result = await _httpService.CallGetApiAsync(_navigationManager.BaseUri + "api/Subscription/GetDashboard?timeLength=" + period);
 
             if (result.Success)
             {

@@ -230,12 +230,12 @@ namespace EZIDWeb.Client.Pages
                 // The checked existing domains become a comma-separated list. For example,
                 // checking "a" and "b" gives AllowedOtherDomains "a,b" and MFAOtherDomains true.
                 // With none checked, the flag is false and the list is empty.
-                List<APIResultModel> tempList = _availableDomains.Where(i => i.Success == true).ToList();
+                List<APIResultModel> checkedDomains = _availableDomains.Where(i => i.Success == true).ToList();
 
-                if (tempList.Any())
+                if (checkedDomains.Any())
                 {
                     _newDomain.DomainSettings.MFAOtherDomains = true;
-                    _newDomain.DomainSettings.AllowedOtherDomains = string.Join(',', tempList.Select(x => x.Message));
+                    _newDomain.DomainSettings.AllowedOtherDomains = string.Join(',', checkedDomains.Select(x => x.Message));
                 }
                 else
                 {
@@ -247,10 +247,10 @@ namespace EZIDWeb.Client.Pages
                 {
                     // Checked clearances are joined the same way, for example "c1,c2". This is
                     // skipped while _domains is null, which leaves the previous value in place.
-                    List<APIResultModel> tempClearanceList = _domains.AvailableClearances.Where(i => i.Success == true).ToList();
-                    if (tempClearanceList.Any())
+                    List<APIResultModel> checkedClearances = _domains.AvailableClearances.Where(i => i.Success == true).ToList();
+                    if (checkedClearances.Any())
                     {
-                        _newDomain.DomainSettings.ClearanceRequirenments = string.Join(',', tempClearanceList.Select(x => x.Message));
+                        _newDomain.DomainSettings.ClearanceRequirenments = string.Join(',', checkedClearances.Select(x => x.Message));
                     }
                     else
                     {
