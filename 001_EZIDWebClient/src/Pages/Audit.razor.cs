@@ -150,9 +150,7 @@ namespace EZIDWeb.Client.Pages
         {
             if (_certAudit != null)
             {
-                string content = FileUtil.GetCSVString(_certAudit);
-
-                await SaveCsvAsync(content, "SC_Certificates_Audit_Logs");
+                await SaveCsvAsync(FileUtil.GetCSVString(_certAudit), "SC_Certificates_Audit_Logs");
             }
             else
             {
@@ -193,9 +191,7 @@ namespace EZIDWeb.Client.Pages
         {
             if (_scAudit != null)
             {
-                string content = FileUtil.GetCSVString(_scAudit);
-
-                await SaveCsvAsync(content, "SC_Request_Audit_Logs");
+                await SaveCsvAsync(FileUtil.GetCSVString(_scAudit), "SC_Request_Audit_Logs");
             }
             else
             {
@@ -212,9 +208,7 @@ namespace EZIDWeb.Client.Pages
         {
             if (_pukAudit != null)
             {
-                string content = FileUtil.GetCSVString(_pukAudit);
-
-                await SaveCsvAsync(content, "PUK_Retrieval_Audit_Logs");
+                await SaveCsvAsync(FileUtil.GetCSVString(_pukAudit), "PUK_Retrieval_Audit_Logs");
             }
             else
             {
@@ -226,9 +220,7 @@ namespace EZIDWeb.Client.Pages
         {
             if (_pukChanges != null)
             {
-                string content = FileUtil.GetCSVString(_pukChanges);
-
-                await SaveCsvAsync(content, "PUK_Changes_Audit_Logs");
+                await SaveCsvAsync(FileUtil.GetCSVString(_pukChanges), "PUK_Changes_Audit_Logs");
             }
             else
             {
@@ -268,8 +260,7 @@ namespace EZIDWeb.Client.Pages
         private async Task SaveCsvAsync(string content, string fileName)
         {
 
-            byte[] byteArray = Encoding.UTF8.GetBytes(content);
-            await FileUtil.SaveAs(js, fileName + ".csv", byteArray);
+            await FileUtil.SaveAs(js, fileName + ".csv", Encoding.UTF8.GetBytes(content));
         }
 
         #region Layout
