@@ -24,10 +24,10 @@ namespace EZIDWeb.Shared.Models
         /// Each clearance string is wrapped in an APIResultModel with false as its first argument.
         /// The domain list and subscription are stored by reference.
         /// </summary>
-        public DomainsServerResponse(List<DomainDetailsModel> domains, DBSubModel subID, List<string> clearances)
+        public DomainsServerResponse(List<DomainDetailsModel> domains, DBSubModel sub, List<string> clearances)
         {
             Domains = domains;
-            Sub = subID;
+            Sub = sub;
             foreach(string clearance in clearances)
             {
                 AvailableClearances.Add(new APIResultModel(false, clearance));

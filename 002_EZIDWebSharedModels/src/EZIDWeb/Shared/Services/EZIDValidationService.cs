@@ -52,17 +52,17 @@ namespace EZIDWeb.Shared.Services
             return ValidateDBSub(sub.Subscription);
         }
 
-        public static APIResultModel ValidateVersionNumber(DBClientVersionNumber sub)
+        public static APIResultModel ValidateVersionNumber(DBClientVersionNumber version)
         {
-            if (sub == null)
+            if (version == null)
             {
                 return new APIResultModel(false, $"Error: Invalid Request");
             }
-            if (string.IsNullOrWhiteSpace(sub.VersionNumber))
+            if (string.IsNullOrWhiteSpace(version.VersionNumber))
             {
                 return new APIResultModel(false, $"Error: Invalid version number");
             }
-            if (string.IsNullOrWhiteSpace(sub.VersionDescription))
+            if (string.IsNullOrWhiteSpace(version.VersionDescription))
             {
                 return new APIResultModel(false, $"Error: Invalid description");
             }
@@ -139,19 +139,19 @@ namespace EZIDWeb.Shared.Services
             {
                 return new APIResultModel(false, $"Error: Domain details cannot be null");
             }
-            APIResultModel domInfo = ValidateDomainInfo(domain.DomainSettings);
-            if (!domInfo.Success)
+            APIResultModel domainCheck = ValidateDomainInfo(domain.DomainSettings);
+            if (!domainCheck.Success)
             {
-                return domInfo;
+                return domainCheck;
             }
             // Bootstrap admins are checked only when IT Desk bootstrap is on. The domain ID passed
             // along is not used by that check.
             if (domain.DomainSettings.ITDeskBootstrap)
             {
-                domInfo = ValidateDomainBootstrapAdmins(domain.BootstrapAdmins, domain.DomainSettings.DomainID);
-                if (!domInfo.Success)
+                domainCheck = ValidateDomainBootstrapAdmins(domain.BootstrapAdmins, domain.DomainSettings.DomainID);
+                if (!domainCheck.Success)
                 {
-                    return domInfo;
+                    return domainCheck;
                 }
             }
             // At least one of smart card, FIDO2 key or phone must be enabled. CAs are checked only
@@ -169,17 +169,17 @@ namespace EZIDWeb.Shared.Services
             return new APIResultModel(true);
         }
 
-        public static APIResultModel ValidateSCStatusReq(SCStatusReq infoReq)
+        public static APIResultModel ValidateSCStatusReq(SCStatusReq statusReq)
         {
-            if (infoReq == null)
+            if (statusReq == null)
             {
                 return new APIResultModel(false, $"Error: Invalid Request");
             }
-            if (!FormatCheckerService.IsGuid(infoReq.GuidToken))
+            if (!FormatCheckerService.IsGuid(statusReq.GuidToken))
             {
                 return new APIResultModel(false, $"Error: This authentication method is not supported for this domain.");
             }
-            if (string.IsNullOrWhiteSpace(infoReq.SerialNumber))
+            if (string.IsNullOrWhiteSpace(statusReq.SerialNumber))
             {
                 return new APIResultModel(false, $"Error: Invalid Request");
             }
@@ -222,17 +222,17 @@ namespace EZIDWeb.Shared.Services
             return new APIResultModel(true);
         }
 
-        public static APIResultModel ValidateInternalSubreq(InternalSubRequest infoReq)
+        public static APIResultModel ValidateInternalSubreq(InternalSubRequest subReq)
         {
-            if (infoReq == null)
+            if (subReq == null)
             {
                 return new APIResultModel(false, $"Error: Invalid Request");
             }
-            if (string.IsNullOrWhiteSpace(infoReq.AuthCert))
+            if (string.IsNullOrWhiteSpace(subReq.AuthCert))
             {
                 return new APIResultModel(false, $"Error: This authentication method is not supported for this domain.");
             }
-            if (string.IsNullOrWhiteSpace(infoReq.CSR))
+            if (string.IsNullOrWhiteSpace(subReq.CSR))
             {
                 return new APIResultModel(false, $"Error: Invalid CSR");
             }
@@ -443,11 +443,11 @@ namespace EZIDWeb.Shared.Services
             {
                 return new APIResultModel(false, $"Error: Domain name cannot be null");
             }
-            Uri? myUri;
+            Uri? agentUri;
             // The agent URL must parse as an absolute URI with the https scheme. A relative path,
             // a malformed string or an http address all return the same error, and nothing is
             // trimmed or lowercased until every check has passed.
-            if (string.IsNullOrWhiteSpace(domain.AgentURL) || !Uri.TryCreate(domain.AgentURL, UriKind.Absolute, out myUri) || myUri.Scheme != Uri.UriSchemeHttps)
+            if (string.IsNullOrWhiteSpace(domain.AgentURL) || !Uri.TryCreate(domain.AgentURL, UriKind.Absolute, out agentUri) || agentUri.Scheme != Uri.UriSchemeHttps)
             {
                 return new APIResultModel(false, $"Error: Please enter a valid agent URL.");
             }
@@ -593,10 +593,10 @@ namespace EZIDWeb.Shared.Services
             // before that failure may already have been changed in place by ValidateDomainCA.
             foreach (DBDomainCAsModel ca in cas)
             {
-                APIResultModel caInfo = ValidateDomainCA(ca, domainID);
-                if (!caInfo.Success)
+                APIResultModel caCheck = ValidateDomainCA(ca, domainID);
+                if (!caCheck.Success)
                 {
-                    return caInfo;
+                    return caCheck;
                 }
             }
             return new APIResultModel(true);
@@ -625,8 +625,8 @@ namespace EZIDWeb.Shared.Services
             {
                 return new APIResultModel(false, $"Error: Invalid CA template name");
             }
-            Uri? myUri;
-            if (string.IsNullOrWhiteSpace(ca.AgentURL) || !Uri.TryCreate(ca.AgentURL, UriKind.Absolute, out myUri) || myUri.Scheme != Uri.UriSchemeHttps)
+            Uri? agentUri;
+            if (string.IsNullOrWhiteSpace(ca.AgentURL) || !Uri.TryCreate(ca.AgentURL, UriKind.Absolute, out agentUri) || agentUri.Scheme != Uri.UriSchemeHttps)
             {
                 return new APIResultModel(false, $"Error: Please enter a valid agent URL.");
             }
@@ -716,21 +716,21 @@ namespace EZIDWeb.Shared.Services
             return true;
         }
 
-        public static bool ValidateMappingEntry(DBUserMapingModel hrInfo)
+        public static bool ValidateMappingEntry(DBUserMapingModel mapping)
         {
-            if (hrInfo == null)
+            if (mapping == null)
             {
                 return false;
             }
-            if (string.IsNullOrWhiteSpace(hrInfo.DomainID))
+            if (string.IsNullOrWhiteSpace(mapping.DomainID))
             {
                 return false;
             }
-            if (string.IsNullOrWhiteSpace(hrInfo.Alias))
+            if (string.IsNullOrWhiteSpace(mapping.Alias))
             {
                 return false;
             }
-            if (string.IsNullOrWhiteSpace(hrInfo.NewAlias))
+            if (string.IsNullOrWhiteSpace(mapping.NewAlias))
             {
                 return false;
             }

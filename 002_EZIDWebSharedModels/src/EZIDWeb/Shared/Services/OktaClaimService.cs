@@ -15,7 +15,7 @@ namespace EZIDWeb.Shared.Services
         /// </summary>
         public static UserInfoFromClaimsModel GetClaimUserInfo(ClaimsPrincipal user)
         {
-            UserInfoFromClaimsModel ui = new()
+            UserInfoFromClaimsModel userInfo = new()
             {
                 TenantId = OktaClaimService.GetTenantID(user),
                 UserGuid = OktaClaimService.GetUserObjectID(user),
@@ -23,11 +23,11 @@ namespace EZIDWeb.Shared.Services
                 Type = "User"
             };
 
-            if (string.IsNullOrWhiteSpace(ui.UserName) || string.IsNullOrWhiteSpace(ui.TenantId) || string.IsNullOrWhiteSpace(ui.UserGuid))
+            if (string.IsNullOrWhiteSpace(userInfo.UserName) || string.IsNullOrWhiteSpace(userInfo.TenantId) || string.IsNullOrWhiteSpace(userInfo.UserGuid))
             {
                 return null;
             }
-            return ui;
+            return userInfo;
         }
 
 
