@@ -56,7 +56,7 @@ namespace EZIDWeb.Client.Pages
 			{
 				_loading = false;
 				await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-				_navigationManager.NavigateTo($"/EZManage");
+				_navigationManager.NavigateTo("/EZManage");
 			}
             _loading = false;
         }

@@ -53,7 +53,7 @@ namespace EZIDWeb.Client.Pages
 			{
 				_loading = false;
 				await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-				_navigationManager.NavigateTo($"/Authenticators?type=MFA");
+				_navigationManager.NavigateTo("/Authenticators?type=MFA");
 			}
         }
 

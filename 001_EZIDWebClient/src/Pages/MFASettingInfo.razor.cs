@@ -52,7 +52,7 @@ namespace EZIDWeb.Client.Pages
 			else
 			{
 				await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-				_navigationManager.NavigateTo($"/Authenticators?type=MFA");
+				_navigationManager.NavigateTo("/Authenticators?type=MFA");
 			}
 			_loading = false;
 		}
@@ -80,7 +80,7 @@ namespace EZIDWeb.Client.Pages
 					// A false reply means the server refused the removal, even though the HTTP
 					// call itself succeeded.
 					if (results)
-						_navigationManager.NavigateTo($"/Authenticators?type=MFA");
+						_navigationManager.NavigateTo("/Authenticators?type=MFA");
 					else
 						_snackbar.Add("Error deleting resource, please contact your administrator for support.",Severity.Error);
 				}

@@ -64,7 +64,7 @@ namespace EZIDWeb.Client.Pages
 				else {
 					_loading = false;
 					await _snackbar.ShowMessageBox("Error getting resource information", "Please close this tab and refresh Cyretro", yesText: null, noText: null, cancelText: "Close");
-					_navigationManager.NavigateTo($"/EZManage"); 
+					_navigationManager.NavigateTo("/EZManage"); 
 				}
 
 			}
@@ -87,9 +87,9 @@ namespace EZIDWeb.Client.Pages
 
                     var results = JsonSerializer.Deserialize<bool>(result.Message);
                     if (results)
-                        _navigationManager.NavigateTo($"/Authenticators?type=MFA");
+                        _navigationManager.NavigateTo("/Authenticators?type=MFA");
                     else
-                        _navigationManager.NavigateTo($"/ManageAuthenticators?type=MFA");
+                        _navigationManager.NavigateTo("/ManageAuthenticators?type=MFA");
                 }
                 else
                     _snackbar.Add(result.Message, Severity.Error);
@@ -119,9 +119,9 @@ namespace EZIDWeb.Client.Pages
 
                     var results = JsonSerializer.Deserialize<bool>(result.Message);
                     if (results)
-                        _navigationManager.NavigateTo($"/Authenticators?type=MFA");
+                        _navigationManager.NavigateTo("/Authenticators?type=MFA");
                     else
-                        _navigationManager.NavigateTo($"/ManageAuthenticators?type=MFA");
+                        _navigationManager.NavigateTo("/ManageAuthenticators?type=MFA");
                 }
                 else
                     _snackbar.Add(result.Message, Severity.Error);

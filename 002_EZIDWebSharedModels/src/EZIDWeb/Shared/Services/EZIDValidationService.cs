@@ -25,7 +25,7 @@ namespace EZIDWeb.Shared.Services
             }
             if (sub.Owners == null || !sub.Owners.Any())
             {
-                return new APIResultModel(false, $"Error: At least one valid owner is required");
+                return new APIResultModel(false, "Error: At least one valid owner is required");
             }
             // The null-conditional treats a missing Subscription as "flag off" here. ValidateDBSub
             // then rejects the null Subscription at the end.
@@ -33,19 +33,19 @@ namespace EZIDWeb.Shared.Services
             {
                 if (sub.SCAdmins == null || !sub.SCAdmins.Any())
                 {
-                    return new APIResultModel(false, $"Error: At least one valid smart card administrator is required if Smart Card assignment is required");
+                    return new APIResultModel(false, "Error: At least one valid smart card administrator is required if Smart Card assignment is required");
                 }
             }
             if (sub.Subscription?.PUKRecovery == true)
             {
                 if (sub.PUKAdmins == null || !sub.PUKAdmins.Any())
                 {
-                    return new APIResultModel(false, $"Error: At least one valid PUK administrator is required if Smart Card PUK recovery is enabled");
+                    return new APIResultModel(false, "Error: At least one valid PUK administrator is required if Smart Card PUK recovery is enabled");
                 }
             }
             if (sub.Countries == null || !sub.Countries.Any())
             {
-                return new APIResultModel(false, $"Error: At least one valid country is required");
+                return new APIResultModel(false, "Error: At least one valid country is required");
             }
             // Owner, admin and country lists are checked only for being non-empty. Their entries
             // are not checked individually before the subscription itself is validated.
@@ -56,15 +56,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (version == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(version.VersionNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid version number");
+                return new APIResultModel(false, "Error: Invalid version number");
             }
             if (string.IsNullOrWhiteSpace(version.VersionDescription))
             {
-                return new APIResultModel(false, $"Error: Invalid description");
+                return new APIResultModel(false, "Error: Invalid description");
             }
             return new APIResultModel(true);
         }
@@ -73,15 +73,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (req == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (!isValidEmail(req.UserEmail))
             {
-                return new APIResultModel(false, $"Error: please enter a valid email");
+                return new APIResultModel(false, "Error: please enter a valid email");
             }
             if (string.IsNullOrWhiteSpace(req.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid SerialNumber");
+                return new APIResultModel(false, "Error: Invalid SerialNumber");
             }
             return new APIResultModel(true);
         }
@@ -137,7 +137,7 @@ namespace EZIDWeb.Shared.Services
         {
             if (domain == null)
             {
-                return new APIResultModel(false, $"Error: Domain details cannot be null");
+                return new APIResultModel(false, "Error: Domain details cannot be null");
             }
             APIResultModel domainCheck = ValidateDomainInfo(domain.DomainSettings);
             if (!domainCheck.Success)
@@ -158,7 +158,7 @@ namespace EZIDWeb.Shared.Services
             // for smart cards, so a FIDO2-only or phone-only domain needs no CA.
             if (!domain.DomainSettings.SmartCardEnabled && !domain.DomainSettings.FIDO2KeyEnabled && !domain.DomainSettings.PhoneEnabled)
             {
-                return new APIResultModel(false, $"Error: Please select at least one authentication method for this domain");
+                return new APIResultModel(false, "Error: Please select at least one authentication method for this domain");
             }
             if (domain.DomainSettings.SmartCardEnabled)
             {
@@ -173,15 +173,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (statusReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (!FormatCheckerService.IsGuid(statusReq.GuidToken))
             {
-                return new APIResultModel(false, $"Error: This authentication method is not supported for this domain.");
+                return new APIResultModel(false, "Error: This authentication method is not supported for this domain.");
             }
             if (string.IsNullOrWhiteSpace(statusReq.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             return new APIResultModel(true);
         }
@@ -190,17 +190,17 @@ namespace EZIDWeb.Shared.Services
         {
             if (infoReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             // The identifier may be either a mail address or a GUID, so GUID-identified accounts
             // pass without an email.
             if (!isValidEmail(infoReq.Email) && !FormatCheckerService.IsGuid(infoReq.Email))
             {
-                return new APIResultModel(false, $"Error: please enter a valid email");
+                return new APIResultModel(false, "Error: please enter a valid email");
             }
             if (string.IsNullOrWhiteSpace(infoReq.AuthCert))
             {
-                return new APIResultModel(false, $"Error: only .cer files are supported.");
+                return new APIResultModel(false, "Error: only .cer files are supported.");
             }
             return new APIResultModel(true);
         }
@@ -209,15 +209,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (sub == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(sub.AuthCert))
             {
-                return new APIResultModel(false, $"Error: This authentication method is not supported for this domain.");
+                return new APIResultModel(false, "Error: This authentication method is not supported for this domain.");
             }
             if (!EZIDConstants.VALIDSUPTYPES.Contains(sub.SubscriptionType))
             {
-                return new APIResultModel(false, $"Error: Please enter a valid support type.");
+                return new APIResultModel(false, "Error: Please enter a valid support type.");
             }
             return new APIResultModel(true);
         }
@@ -226,15 +226,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (subReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(subReq.AuthCert))
             {
-                return new APIResultModel(false, $"Error: This authentication method is not supported for this domain.");
+                return new APIResultModel(false, "Error: This authentication method is not supported for this domain.");
             }
             if (string.IsNullOrWhiteSpace(subReq.CSR))
             {
-                return new APIResultModel(false, $"Error: Invalid CSR");
+                return new APIResultModel(false, "Error: Invalid CSR");
             }
             return new APIResultModel(true);
         }
@@ -243,19 +243,19 @@ namespace EZIDWeb.Shared.Services
         {
             if (serverReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(serverReq.AttestationCertificate))
             {
-                return new APIResultModel(false, $"Error: Invalid attestation certificate");
+                return new APIResultModel(false, "Error: Invalid attestation certificate");
             }
             if (string.IsNullOrWhiteSpace(serverReq.CSR))
             {
-                return new APIResultModel(false, $"Error: Invalid CSR");
+                return new APIResultModel(false, "Error: Invalid CSR");
             }
             if (string.IsNullOrWhiteSpace(serverReq.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid SerialNumber");
+                return new APIResultModel(false, "Error: Invalid SerialNumber");
             }
             return new APIResultModel(true);
         }
@@ -264,15 +264,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (serverReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(serverReq.Identity))
             {
-                return new APIResultModel(false, $"Error: please enter a valid user name");
+                return new APIResultModel(false, "Error: please enter a valid user name");
             }
             if (string.IsNullOrWhiteSpace(serverReq.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid SerialNumber");
+                return new APIResultModel(false, "Error: Invalid SerialNumber");
             }
             return new APIResultModel(true);
         }
@@ -281,23 +281,23 @@ namespace EZIDWeb.Shared.Services
         {
             if (serverReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(serverReq.AttestationCertificate))
             {
-                return new APIResultModel(false, $"Error: Invalid attestation certificate");
+                return new APIResultModel(false, "Error: Invalid attestation certificate");
             }
             if (string.IsNullOrWhiteSpace(serverReq.CSR))
             {
-                return new APIResultModel(false, $"Error: Invalid CSR");
+                return new APIResultModel(false, "Error: Invalid CSR");
             }
             if (string.IsNullOrWhiteSpace(serverReq.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid SerialNumber");
+                return new APIResultModel(false, "Error: Invalid SerialNumber");
             }
             if (string.IsNullOrWhiteSpace(serverReq.NewPUK))
             {
-                return new APIResultModel(false, $"Error: Invalid PUK");
+                return new APIResultModel(false, "Error: Invalid PUK");
             }
             return new APIResultModel(true);
         }
@@ -306,17 +306,17 @@ namespace EZIDWeb.Shared.Services
         {
             if (serverReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             // The certificate is required only when the caller asks for it, while the serial
             // number is always required.
             if (validateCertificate && string.IsNullOrWhiteSpace(serverReq.SmartCardCertificate))
             {
-                return new APIResultModel(false, $"Error: Invalid SmartCard certificate");
+                return new APIResultModel(false, "Error: Invalid SmartCard certificate");
             }
             if (string.IsNullOrWhiteSpace(serverReq.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid SerialNumber");
+                return new APIResultModel(false, "Error: Invalid SerialNumber");
             }
             return new APIResultModel(true);
         }
@@ -325,20 +325,20 @@ namespace EZIDWeb.Shared.Services
         {
             if (serverReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             // An attestation certificate is needed only for smart-card-enabled inventory.
             if (serverReq.SmartCardEnabled && string.IsNullOrWhiteSpace(serverReq.AttestationCert))
             {
-                return new APIResultModel(false, $"Error: Invalid SmartCard certificate");
+                return new APIResultModel(false, "Error: Invalid SmartCard certificate");
             }
             if (string.IsNullOrWhiteSpace(serverReq.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid SerialNumber");
+                return new APIResultModel(false, "Error: Invalid SerialNumber");
             }
             if (string.IsNullOrWhiteSpace(serverReq.SCType))
             {
-                return new APIResultModel(false, $"Error: please select a valid Smart Card Type");
+                return new APIResultModel(false, "Error: please select a valid Smart Card Type");
             }
             return new APIResultModel(true);
         }
@@ -347,21 +347,21 @@ namespace EZIDWeb.Shared.Services
         {
             if (serverReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             // PUKs must be exactly 8 characters. Only the length and non-blankness are checked
             // here, not the characters themselves.
             if (string.IsNullOrWhiteSpace(serverReq.NewPUK) || serverReq.NewPUK.Length != 8)
             {
-                return new APIResultModel(false, $"Error: Invalid PUK");
+                return new APIResultModel(false, "Error: Invalid PUK");
             }
             if (string.IsNullOrWhiteSpace(serverReq.OldPUK) || serverReq.OldPUK.Length != 8)
             {
-                return new APIResultModel(false, $"Error: Invalid PUK");
+                return new APIResultModel(false, "Error: Invalid PUK");
             }
             if (string.IsNullOrWhiteSpace(serverReq.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid SerialNumber");
+                return new APIResultModel(false, "Error: Invalid SerialNumber");
             }
             return new APIResultModel(true);
         }
@@ -370,19 +370,19 @@ namespace EZIDWeb.Shared.Services
         {
             if (req == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(req.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(req.AttestationCertificate))
             {
-                return new APIResultModel(false, $"Error: Invalid attestation certificate");
+                return new APIResultModel(false, "Error: Invalid attestation certificate");
             }
             if (string.IsNullOrWhiteSpace(req.ManagementKey))
             {
-                return new APIResultModel(false, $"Error: Invalid management key");
+                return new APIResultModel(false, "Error: Invalid management key");
             }
             return new APIResultModel(true);
         }
@@ -391,19 +391,19 @@ namespace EZIDWeb.Shared.Services
         {
             if (req == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(req.SerialNumber))
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(req.OldManagementKey))
             {
-                return new APIResultModel(false, $"Error: Invalid management key");
+                return new APIResultModel(false, "Error: Invalid management key");
             }
             if (string.IsNullOrWhiteSpace(req.NewManagementKey))
             {
-                return new APIResultModel(false, $"Error: Invalid management key");
+                return new APIResultModel(false, "Error: Invalid management key");
             }
             return new APIResultModel(true);
         }
@@ -412,19 +412,19 @@ namespace EZIDWeb.Shared.Services
         {
             if (domain == null)
             {
-                return new APIResultModel(false, $"Error: Domain details cannot be null");
+                return new APIResultModel(false, "Error: Domain details cannot be null");
             }
             if (string.IsNullOrWhiteSpace(domain.DomainID))
             {
-                return new APIResultModel(false, $"Error: Domain ID cannot be null");
+                return new APIResultModel(false, "Error: Domain ID cannot be null");
             }
             if (string.IsNullOrWhiteSpace(domain.DomainName))
             {
-                return new APIResultModel(false, $"Error: Domain name cannot be null");
+                return new APIResultModel(false, "Error: Domain name cannot be null");
             }
             if (string.IsNullOrWhiteSpace(domain.UserName))
             {
-                return new APIResultModel(false, $"Error: please enter a valid user name");
+                return new APIResultModel(false, "Error: please enter a valid user name");
             }
             return new APIResultModel(true);
         }
@@ -433,15 +433,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (domain == null)
             {
-                return new APIResultModel(false, $"Error: Domain details cannot be null");
+                return new APIResultModel(false, "Error: Domain details cannot be null");
             }
             if (string.IsNullOrWhiteSpace(domain.DomainID))
             {
-                return new APIResultModel(false, $"Error: Domain ID cannot be null");
+                return new APIResultModel(false, "Error: Domain ID cannot be null");
             }
             if (string.IsNullOrWhiteSpace(domain.DomainName))
             {
-                return new APIResultModel(false, $"Error: Domain name cannot be null");
+                return new APIResultModel(false, "Error: Domain name cannot be null");
             }
             Uri? agentUri;
             // The agent URL must parse as an absolute URI with the https scheme. A relative path,
@@ -449,15 +449,15 @@ namespace EZIDWeb.Shared.Services
             // trimmed or lowercased until every check has passed.
             if (string.IsNullOrWhiteSpace(domain.AgentURL) || !Uri.TryCreate(domain.AgentURL, UriKind.Absolute, out agentUri) || agentUri.Scheme != Uri.UriSchemeHttps)
             {
-                return new APIResultModel(false, $"Error: Please enter a valid agent URL.");
+                return new APIResultModel(false, "Error: Please enter a valid agent URL.");
             }
             if (domain.MFAOtherDomains && string.IsNullOrWhiteSpace(domain.AllowedOtherDomains))
             {
-                return new APIResultModel(false, $"Error: Please enter at least one authorized domain ID");
+                return new APIResultModel(false, "Error: Please enter at least one authorized domain ID");
             }
             if (string.IsNullOrWhiteSpace(domain.KeyType) || !EZIDConstants.AvailableCryptoKeys.Contains(domain.KeyType))
             {
-                return new APIResultModel(false, $"Error: The cryptographic key type selected is not supported");
+                return new APIResultModel(false, "Error: The cryptographic key type selected is not supported");
             }
             // Normalisation happens only after all checks succeed, so a rejected request leaves
             // the object as it arrived. On success the caller's object is changed in place: later
@@ -482,13 +482,13 @@ namespace EZIDWeb.Shared.Services
         {
             if (scRequest == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (scRequest.BehalfSomeone)
             {
                 if (!isValidEmail(scRequest.SomeOnesEmail))
                 {
-                    return new APIResultModel(false, $"Error: please enter a valid email");
+                    return new APIResultModel(false, "Error: please enter a valid email");
                 }
                 // The delegate email is lowercased and trimmed only when the request is made on
                 // someone else's behalf. Otherwise SomeOnesEmail is neither checked nor changed.
@@ -496,31 +496,31 @@ namespace EZIDWeb.Shared.Services
             }
             if (string.IsNullOrWhiteSpace(scRequest.Address))
             {
-                return new APIResultModel(false, $"Error: please enter a valid Address");
+                return new APIResultModel(false, "Error: please enter a valid Address");
             }
             if (string.IsNullOrWhiteSpace(scRequest.City))
             {
-                return new APIResultModel(false, $"Error: please enter a valid City");
+                return new APIResultModel(false, "Error: please enter a valid City");
             }
             if (string.IsNullOrWhiteSpace(scRequest.State))
             {
-                return new APIResultModel(false, $"Error: please enter a valid State");
+                return new APIResultModel(false, "Error: please enter a valid State");
             }
             if (string.IsNullOrWhiteSpace(scRequest.Country))
             {
-                return new APIResultModel(false, $"Error: please enter a valid Country");
+                return new APIResultModel(false, "Error: please enter a valid Country");
             }
             if (string.IsNullOrWhiteSpace(scRequest.ZipCode))
             {
-                return new APIResultModel(false, $"Error: please enter a valid zip code");
+                return new APIResultModel(false, "Error: please enter a valid zip code");
             }
             if (string.IsNullOrWhiteSpace(scRequest.ReasonForRequest))
             {
-                return new APIResultModel(false, $"Error: please enter a reason for requesting the smart card");
+                return new APIResultModel(false, "Error: please enter a reason for requesting the smart card");
             }
             if (string.IsNullOrWhiteSpace(scRequest.SCType))
             {
-                return new APIResultModel(false, $"Error: please select a valid Smart Card Type");
+                return new APIResultModel(false, "Error: please select a valid Smart Card Type");
             }
             // Every "<" is removed from the reason so it cannot open markup when shown later.
             // Other characters, including ">", are left in place.
@@ -532,52 +532,52 @@ namespace EZIDWeb.Shared.Services
         {
             if (scRequest == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (!isValidEmail(scRequest.UserEmail))
             {
-                return new APIResultModel(false, $"Error: please enter a valid email");
+                return new APIResultModel(false, "Error: please enter a valid email");
             }
             // The email is normalised right after it is validated, so even a request rejected by a
             // later check leaves a lowercased, trimmed email on the object.
             scRequest.UserEmail = scRequest.UserEmail.Trim().ToLower();
             if (string.IsNullOrWhiteSpace(scRequest.FullName))
             {
-                return new APIResultModel(false, $"Error: please enter a Name");
+                return new APIResultModel(false, "Error: please enter a Name");
             }
             if (string.IsNullOrWhiteSpace(scRequest.Address))
             {
-                return new APIResultModel(false, $"Error: please enter a valid Address");
+                return new APIResultModel(false, "Error: please enter a valid Address");
             }
             if (string.IsNullOrWhiteSpace(scRequest.City))
             {
-                return new APIResultModel(false, $"Error: please enter a valid City");
+                return new APIResultModel(false, "Error: please enter a valid City");
             }
             if (string.IsNullOrWhiteSpace(scRequest.State))
             {
-                return new APIResultModel(false, $"Error: please enter a valid State");
+                return new APIResultModel(false, "Error: please enter a valid State");
             }
             // The country name must match the known list, ignoring case under the current culture.
             // The submitted spelling is not replaced with the list's spelling.
             if (string.IsNullOrWhiteSpace(scRequest.Country) || !EZIDConstants.Countries.Any(i => i.CountryName.Equals(scRequest.Country, StringComparison.CurrentCultureIgnoreCase)))
             {
-                return new APIResultModel(false, $"Error: please enter a valid Country");
+                return new APIResultModel(false, "Error: please enter a valid Country");
             }
             if (string.IsNullOrWhiteSpace(scRequest.ZipCode))
             {
-                return new APIResultModel(false, $"Error: please enter a valid zip code");
+                return new APIResultModel(false, "Error: please enter a valid zip code");
             }
             if (string.IsNullOrWhiteSpace(scRequest.ReasonForRequest))
             {
-                return new APIResultModel(false, $"Error: please enter a reason for requesting the smart card");
+                return new APIResultModel(false, "Error: please enter a reason for requesting the smart card");
             }
             if (string.IsNullOrWhiteSpace(scRequest.SCType))
             {
-                return new APIResultModel(false, $"Error: please select a valid Smart Card Type");
+                return new APIResultModel(false, "Error: please select a valid Smart Card Type");
             }
             if (string.IsNullOrWhiteSpace(scRequest.AuthCert))
             {
-                return new APIResultModel(false, $"Error: Invalid Certificate");
+                return new APIResultModel(false, "Error: Invalid Certificate");
             }
             scRequest.ReasonForRequest = scRequest.ReasonForRequest.Replace("<", "");
             return new APIResultModel(true);
@@ -587,7 +587,7 @@ namespace EZIDWeb.Shared.Services
         {
             if (cas == null || !cas.Any())
             {
-                return new APIResultModel(false, $"Error: At least one CA is required to create a domain");
+                return new APIResultModel(false, "Error: At least one CA is required to create a domain");
             }
             // The CAs are checked in list order and the first failure is returned. CAs checked
             // before that failure may already have been changed in place by ValidateDomainCA.
@@ -606,7 +606,7 @@ namespace EZIDWeb.Shared.Services
         {
             if (ca == null)
             {
-                return new APIResultModel(false, $"Error: Domain CA cannot be null");
+                return new APIResultModel(false, "Error: Domain CA cannot be null");
             }
             // When a domain ID is given, it overwrites the CA's own DomainID so every CA is tied
             // to the domain being saved. An empty or whitespace domainID leaves the CA's value as
@@ -617,18 +617,18 @@ namespace EZIDWeb.Shared.Services
             }
             if (string.IsNullOrWhiteSpace(ca.CAName))
             {
-                return new APIResultModel(false, $"Error: Invalid CA name");
+                return new APIResultModel(false, "Error: Invalid CA name");
             }
             // A template name is required only when the CA name is not a GUID. CAs identified by a
             // GUID may omit the template.
             if (!FormatCheckerService.IsGuid(ca.CAName) && string.IsNullOrWhiteSpace(ca.TemplateName))
             {
-                return new APIResultModel(false, $"Error: Invalid CA template name");
+                return new APIResultModel(false, "Error: Invalid CA template name");
             }
             Uri? agentUri;
             if (string.IsNullOrWhiteSpace(ca.AgentURL) || !Uri.TryCreate(ca.AgentURL, UriKind.Absolute, out agentUri) || agentUri.Scheme != Uri.UriSchemeHttps)
             {
-                return new APIResultModel(false, $"Error: Please enter a valid agent URL.");
+                return new APIResultModel(false, "Error: Please enter a valid agent URL.");
             }
             if (!string.IsNullOrWhiteSpace(ca.DomainID))
             {
@@ -646,18 +646,18 @@ namespace EZIDWeb.Shared.Services
         {
             if (auditReq == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             // The audit type must match a known type exactly, including case.
             if (string.IsNullOrWhiteSpace(auditReq.AuditType) || !EZIDConstants.AuditTypes.Any(i => i.Equals(auditReq.AuditType)))
             {
-                return new APIResultModel(false, $"Error: Invalid audit type");
+                return new APIResultModel(false, "Error: Invalid audit type");
             }
             // Equal dates are rejected too, so the range must have a positive length. For example,
             // 1 May to 1 May fails, and 1 May to 2 May passes.
             if (auditReq.DateFrom >= auditReq.DateTo)
             {
-                return new APIResultModel(false, $"Error time period not supported");
+                return new APIResultModel(false, "Error time period not supported");
             }
             return new APIResultModel(true);
         }
@@ -668,7 +668,7 @@ namespace EZIDWeb.Shared.Services
             // required, and the entries themselves are not checked further.
             if (admins == null || !admins.Any(i => i != null))
             {
-                return new APIResultModel(false, $"Error: At least one Bootstrap admin is required to enable IT Desk Smart Card Creation");
+                return new APIResultModel(false, "Error: At least one Bootstrap admin is required to enable IT Desk Smart Card Creation");
             }
             return new APIResultModel(true);
         }
@@ -741,11 +741,11 @@ namespace EZIDWeb.Shared.Services
         {
             if (sub == null)
             {
-                return new APIResultModel(false, $"Error: Subscription cannot be null");
+                return new APIResultModel(false, "Error: Subscription cannot be null");
             }
             if (string.IsNullOrWhiteSpace(sub.Certificate))
             {
-                return new APIResultModel(false, $"Error: Please enter the certificate for this subscription");
+                return new APIResultModel(false, "Error: Please enter the certificate for this subscription");
             }
             // The source tenant ID is required only for automatic import from AAD. The source group must
             // also be a GUID unless all AAD users are imported.
@@ -753,7 +753,7 @@ namespace EZIDWeb.Shared.Services
             {
                 if (!FormatCheckerService.IsGuid(sub.HRSourceTenantID))
                 {
-                    return new APIResultModel(false, $"Error: Please enter a valid source tenant ID for user import");
+                    return new APIResultModel(false, "Error: Please enter a valid source tenant ID for user import");
                 }
                 if (!sub.AllAADUsers && !FormatCheckerService.IsGuid(sub.HRSourceGroupID))
                 {
@@ -767,7 +767,7 @@ namespace EZIDWeb.Shared.Services
         {
             if (countries == null || countries.Count == 0)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             // The first invalid country stops the loop and its error is returned. An empty or null
             // list is rejected before the loop starts.
@@ -786,13 +786,13 @@ namespace EZIDWeb.Shared.Services
         {
             if (country == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             // This comparison is exact and case-sensitive, unlike the check in ValidateSCReq, so
             // "france" fails here when the list holds "France".
             if (!EZIDConstants.Countries.Any(i => i.CountryName.Equals(country.CountryName)))
             {
-                return new APIResultModel(false, $"Error: please enter a valid Country");
+                return new APIResultModel(false, "Error: please enter a valid Country");
             }
             return new APIResultModel(true);
         }
@@ -840,7 +840,7 @@ namespace EZIDWeb.Shared.Services
             // A missing claims object, tenant or user GUID all give the same retry message.
             if (userInfo is null || string.IsNullOrWhiteSpace(userInfo.TenantId) || string.IsNullOrWhiteSpace(userInfo.UserGuid))
             {
-                return new APIResultModel(false, $"Error: Getting user information, please try again");
+                return new APIResultModel(false, "Error: Getting user information, please try again");
             }
             return new APIResultModel(true);
         }
@@ -850,15 +850,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (resource == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(resource.ID) || string.IsNullOrWhiteSpace(resource.Type))
             {
-                return new APIResultModel(false, $"Error: Invalid resource");
+                return new APIResultModel(false, "Error: Invalid resource");
             }
             if (resource.ProvisioningUsers == null || resource.ProvisioningUsers.Any(u => string.IsNullOrWhiteSpace(u.Username)))
             {
-                return new APIResultModel(false, $"Error: Invalid provisioning user");
+                return new APIResultModel(false, "Error: Invalid provisioning user");
             }
             return new APIResultModel(true);
         }
@@ -867,15 +867,15 @@ namespace EZIDWeb.Shared.Services
         {
             if (setting == null)
             {
-                return new APIResultModel(false, $"Error: Invalid Request");
+                return new APIResultModel(false, "Error: Invalid Request");
             }
             if (string.IsNullOrWhiteSpace(setting.SubscriptionID))
             {
-                return new APIResultModel(false, $"Error: Invalid subscription");
+                return new APIResultModel(false, "Error: Invalid subscription");
             }
             if (string.IsNullOrWhiteSpace(setting.ProvisioningUsername))
             {
-                return new APIResultModel(false, $"Error: Invalid provisioning user");
+                return new APIResultModel(false, "Error: Invalid provisioning user");
             }
             setting.ProvisioningUsername = setting.ProvisioningUsername.Trim();
             return new APIResultModel(true);
