@@ -26,7 +26,7 @@ namespace EZIDWeb.Client.Pages
         private string _type;
         private string _subscriptionID;
         private string _provisioningUsername;
-        private StorageLocation storageLocationEZSCStatsResult;
+        private StorageLocation _storageLocation;
         private bool _loading;
 
 		[Inject] private NavigationManager _navigationManager { get; set; }
@@ -49,7 +49,7 @@ namespace EZIDWeb.Client.Pages
             var result = await _httpService.CallGetApiAsync(_httpService.BackendUrl + "api/SubscriptionHtml/EZResourceInfo?subscriptionID=" + _subscriptionID + "&id=" + _id + "&type=" + _type + "&provisioningUsername=" + _provisioningUsername);
 			if (result.Success)
 			{
-				storageLocationEZSCStatsResult = JsonSerializer.Deserialize<StorageLocation>(result.Message)!;
+				_storageLocation = JsonSerializer.Deserialize<StorageLocation>(result.Message)!;
 				_loading = false;
 			}
 			else
@@ -68,7 +68,7 @@ namespace EZIDWeb.Client.Pages
         /// </summary>
         private async Task EditEZSC()
         {
-            _navigationManager.NavigateTo($"/EditEZResource?id={storageLocationEZSCStatsResult.ID}&type={storageLocationEZSCStatsResult.Type}&provisioningUsername={_provisioningUsername}" );
+            _navigationManager.NavigateTo($"/EditEZResource?id={_storageLocation.ID}&type={_storageLocation.Type}&provisioningUsername={_provisioningUsername}" );
         }
     }
 }

@@ -67,11 +67,11 @@ namespace EZIDWeb.Client.Pages
         /// </summary>
         private void GetProvidedUsers()
         {
-            foreach (var item in _appStore!.TreeViewList!) {
-                if (item.Type == TreeViewNodeTypes.Users) {
-                    foreach (var item2 in item.SubTree!) {
-                        if (item2.Visible)
-                            _EZSCResourceObj!.ProvisioningUsers!.Add(new DBEditableProvidedUser(item2.Username!, _EZSCResourceObj.ProvisioningUsers));
+            foreach (var node in _appStore!.TreeViewList!) {
+                if (node.Type == TreeViewNodeTypes.Users) {
+                    foreach (var userNode in node.SubTree!) {
+                        if (userNode.Visible)
+                            _EZSCResourceObj!.ProvisioningUsers!.Add(new DBEditableProvidedUser(userNode.Username!, _EZSCResourceObj.ProvisioningUsers));
                     }
                 }
             }

@@ -18,9 +18,9 @@ namespace EZIDWeb.Client.Pages
         {
             // Only absolute http or https URLs are accepted. Anything else leaves _faceIdURI null
             // and shows the error message instead.
-            if (QueryHelpers.ParseQuery(_navigationManager?.ToAbsoluteUri(_navigationManager.Uri)?.Query).TryGetValue("faceID", out var tmp)
-                && IsWebUri(tmp.ToString()))
-                _faceIdURI = tmp;
+            if (QueryHelpers.ParseQuery(_navigationManager?.ToAbsoluteUri(_navigationManager.Uri)?.Query).TryGetValue("faceID", out var faceIdValue)
+                && IsWebUri(faceIdValue.ToString()))
+                _faceIdURI = faceIdValue;
         }
 
         private static bool IsWebUri(string value)

@@ -73,10 +73,10 @@ namespace EZIDWeb.Client.Pages
 			// A non-null result counts as confirmed. Cancel is expected to give null.
 			if (result != null)
 			{
-				var _results = await _httpService.PostToBackend(_httpService.BackendUrl + "api/SubscriptionResources/RemoveMFASettingRequest", JsonSerializer.Serialize(_mfaSettingsInfoResult.ProvisioningUsername));
-				if (_results.Success)
+				var response = await _httpService.PostToBackend(_httpService.BackendUrl + "api/SubscriptionResources/RemoveMFASettingRequest", JsonSerializer.Serialize(_mfaSettingsInfoResult.ProvisioningUsername));
+				if (response.Success)
 				{
-					var results = JsonSerializer.Deserialize<bool>(_results.Message);
+					var results = JsonSerializer.Deserialize<bool>(response.Message);
 					// A false reply means the server refused the removal, even though the HTTP
 					// call itself succeeded.
 					if (results)
@@ -85,7 +85,7 @@ namespace EZIDWeb.Client.Pages
 						_snackbar.Add("Error deleting resource, please contact your administrator for support.",Severity.Error);
 				}
 				else
-					_snackbar.Add(_results.Message, Severity.Error);
+					_snackbar.Add(response.Message, Severity.Error);
 			}
 		}
 	}

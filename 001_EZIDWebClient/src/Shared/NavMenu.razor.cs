@@ -21,7 +21,7 @@ namespace EZIDWeb.Client.Shared
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.AddMarkupContent(0, "<div class=\"logo text-center mt-4 mb-5\" b-dlvmux1jqt><img src=\"/images/app/Logo.png\" b-dlvmux1jqt></div>\n\n");
+            builder.AddMarkupContent(0, $"<div class=\"logo text-center mt-4 mb-5\" {ScopeAttribute}><img src=\"/images/app/Logo.png\" {ScopeAttribute}></div>\n\n");
             builder.OpenElement(1, "ul");
             builder.AddAttribute(2, "class", "nav flex-column flex-nowrap overflow-hidden");
             builder.AddAttribute(3, ScopeAttribute);
