@@ -55,10 +55,10 @@ namespace EZIDWeb.Shared.Models
         public int PinRetries { get; set; } = 4;
 
         [JsonPropertyName("TouchPolicy")]
-        public string TouchPolicy { get; set; } = "Always";
+        public string TouchPolicy { get; set; } = EZIDConstants.ALWAYS;
 
         [JsonPropertyName("PinPolicy")]
-        public string PinPolicy { get; set; } = "Always";   
+        public string PinPolicy { get; set; } = EZIDConstants.ALWAYS;   
 
         [JsonPropertyName("ManagementKey")]
         public string ManagementKey { get; set; } = String.Empty;

@@ -86,7 +86,7 @@ namespace EZIDWeb.Shared.Models
 		/// Default key algorithm and size for new domains.
 		/// </summary>
 		[JsonPropertyName("KeyType")]
-		public string KeyType { get; set; } = "RSA 2048";
+		public string KeyType { get; set; } = EZIDConstants.RSA2K;
 
 		[JsonPropertyName("PhoneEnabled")]
 		public bool PhoneEnabled { get; set; }

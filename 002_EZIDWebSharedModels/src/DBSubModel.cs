@@ -37,9 +37,9 @@ namespace EZIDWeb.Shared.Models
         [JsonPropertyName("PinRetries")]
         public int PinRetries { get; set; } = 4;
         [JsonPropertyName("TouchPolicy")]
-        public string TouchPolicy { get; set; } = "Always";
+        public string TouchPolicy { get; set; } = EZIDConstants.ALWAYS;
         [JsonPropertyName("PinPolicy")]
-        public string PinPolicy { get; set; } = "Always";
+        public string PinPolicy { get; set; } = EZIDConstants.ALWAYS;
         [JsonPropertyName("MinPinLength")]
         public int MinPinLength { get; set; } = 6;
         [JsonPropertyName("UpperCasePin")]
@@ -63,7 +63,7 @@ namespace EZIDWeb.Shared.Models
         /// comparing this value must match the whole text.
         /// </summary>
         [JsonPropertyName("SCDistribution")]
-        public string SCDistribution { get; set; } = "Self: The company will purchase the SmartCards and distribute them to their users.";
+        public string SCDistribution { get; set; } = EZIDConstants.KeyDistributionSelf;
 		[JsonPropertyName("SIEMConnected")]
 		public bool SIEMConnected { get; set; }
 		[JsonPropertyName("SIEMType")]

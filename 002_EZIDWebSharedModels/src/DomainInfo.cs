@@ -18,7 +18,7 @@ namespace EZIDWeb.Shared.Models
         public bool IsValid { get; set; } = true;
 
         [JsonPropertyName("KeyType")]
-        public string KeyType { get; set; } = "RSA 4096";
+        public string KeyType { get; set; } = EZIDConstants.RSA4K;
         [JsonPropertyName("UserName")]
         public string? UserName { get; set; }
         [JsonPropertyName("UserSID")]

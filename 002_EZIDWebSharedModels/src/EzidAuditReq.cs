@@ -9,7 +9,7 @@ namespace EZIDWeb.Shared.Models
     public class EzidAuditReq
     {
         [JsonPropertyName("AuditType")]
-        public string AuditType { get; set; } = "SmartCard Requests";
+        public string AuditType { get; set; } = EZIDConstants.SCReqAudit;
         [JsonPropertyName("DateFrom")]
         public DateTime? DateFrom { get; set; } = DateTime.UtcNow.AddDays(-30);
         [JsonPropertyName("DateTo")]
