@@ -102,19 +102,19 @@ namespace EZIDWeb.Client.Pages
             // These strings must match the entries in EZIDConstants.AuditTypes exactly, since
             // Equals here is ordinal and case-sensitive, and the same strings are tested again
             // when rendering.
-            if (requestedType.Equals("Certificate Requests"))
+            if (requestedType.Equals(EZIDConstants.CertificateCreatedAudit))
             {
                 _certAudit = JsonSerializer.Deserialize<List<DBSmartCardCertificates>>(result);
             }
-            else if (requestedType.Equals("SmartCard Requests"))
+            else if (requestedType.Equals(EZIDConstants.SCReqAudit))
             {
                 _scAudit = JsonSerializer.Deserialize<List<DBSCRequestModel>>(result);
             }
-            else if (requestedType.Equals("PUK Retrieval"))
+            else if (requestedType.Equals(EZIDConstants.PUKRetrievalAudit))
             {
                 _pukAudit = JsonSerializer.Deserialize<List<DBPUKRetrievalAudit>>(result);
             }
-            else if (requestedType.Equals("PUK Changes"))
+            else if (requestedType.Equals(EZIDConstants.PUKChangesAudit))
             {
                 _pukChanges = JsonSerializer.Deserialize<List<DBPUKChangedAudit>>(result);
             }
@@ -330,7 +330,7 @@ namespace EZIDWeb.Client.Pages
             // Chooses the table by the current select value, not by the category last fetched.
             // After the select changes, the other category's stored list is shown, or the prompt
             // if it is still null.
-            if (_requestModel.AuditType.Equals("Certificate Requests"))
+            if (_requestModel.AuditType.Equals(EZIDConstants.CertificateCreatedAudit))
             {
                 RenderLogs(builder, _certAudit, "Certificate Logs", SaveCertLogsAsync, FilterFunc, "Request Date", WideColumnStyle,
                     new AuditColumn<DBSmartCardCertificates>("Request Date", x => x.RequestDate),
@@ -342,7 +342,7 @@ namespace EZIDWeb.Client.Pages
                     new AuditColumn<DBSmartCardCertificates>("Authentication Type", x => x.AuthType),
                     new AuditColumn<DBSmartCardCertificates>("Requester Tenant ID", x => x.RequesterTenantID));
             }
-            else if (_requestModel.AuditType.Equals("SmartCard Requests"))
+            else if (_requestModel.AuditType.Equals(EZIDConstants.SCReqAudit))
             {
                 RenderLogs(builder, _scAudit, "SmartCard Requests", SaveSCLogsAsync, FilterFunc, "Date Requested", WideColumnStyle,
                     new AuditColumn<DBSCRequestModel>("Request Date", x => x.DateRequested),
@@ -354,7 +354,7 @@ namespace EZIDWeb.Client.Pages
                     new AuditColumn<DBSCRequestModel>("Deleted", x => x.Deleted.GetValueOrDefault(), x => x.Deleted),
                     new AuditColumn<DBSCRequestModel>("Deleted By", x => x.DeletedBy ?? string.Empty, x => x.DeletedBy));
             }
-            else if (_requestModel.AuditType.Equals("PUK Retrieval"))
+            else if (_requestModel.AuditType.Equals(EZIDConstants.PUKRetrievalAudit))
             {
                 RenderLogs(builder, _pukAudit, "PUK Retrievals", SavePUKLogsAsync, FilterFunc, "Date Requested", ColumnStyle,
                     new AuditColumn<DBPUKRetrievalAudit>("Request Date", x => x.DateAccessed),
@@ -362,7 +362,7 @@ namespace EZIDWeb.Client.Pages
                     new AuditColumn<DBPUKRetrievalAudit>("User Object ID", x => x.OwnerID),
                     new AuditColumn<DBPUKRetrievalAudit>("User Name", x => x.OwnerFriendlyName));
             }
-            else if (_requestModel.AuditType.Equals("PUK Changes"))
+            else if (_requestModel.AuditType.Equals(EZIDConstants.PUKChangesAudit))
             {
                 RenderLogs(builder, _pukChanges, "PUK Changes", SavePUKChangesLogsAsync, FilterFunc, "Date Requested", ColumnStyle,
                     new AuditColumn<DBPUKChangedAudit>("Request Date", x => x.DateChanged),

@@ -36,7 +36,7 @@ namespace EZIDWeb.Client.Pages
         /// <summary>
         /// Must equal one of the period strings used in the markup, otherwise no dashboard renders.
         /// </summary>
-        private string _selectedValue = "Last 30 days";
+        private string _selectedValue = EZIDConstants.Last30Days;
         private bool _miniLoading = false;
         private List<EZIDSharedComponents.Models.SCImageModel> _scTypeInventory = new List<SCImageModel>();
 
@@ -44,7 +44,7 @@ namespace EZIDWeb.Client.Pages
         {
             // Show the last 30 days at the start
             _loading = true;
-            _selectedValue = "Last 30 days";
+            _selectedValue = EZIDConstants.Last30Days;
             await GetLast30Async();
             _loading = false;
         }
@@ -58,11 +58,11 @@ namespace EZIDWeb.Client.Pages
             _selectedValue = newValue;
 
             // Loads the data for the selected period
-            if (_selectedValue == "Last 7 days")
+            if (_selectedValue == EZIDConstants.Last7Days)
                 await GetLast7Async();
-            else if (_selectedValue == "Last 30 days")
+            else if (_selectedValue == EZIDConstants.Last30Days)
                 await GetLast30Async();
-            else if (_selectedValue == "Last Year")
+            else if (_selectedValue == EZIDConstants.LastYear)
                 await GetLastYearAsync();
 
         }
@@ -76,7 +76,7 @@ namespace EZIDWeb.Client.Pages
                 return;
 
             _miniLoading = true;
-            _dashboardInfo7 = await GetDashboardInfoAsync("Last 7 days");
+            _dashboardInfo7 = await GetDashboardInfoAsync(EZIDConstants.Last7Days);
             _miniLoading = false;
         }
 
@@ -87,7 +87,7 @@ namespace EZIDWeb.Client.Pages
                 return;
 
             _miniLoading = true;
-            _dashboardInfoLastYear = await GetDashboardInfoAsync("Last Year");
+            _dashboardInfoLastYear = await GetDashboardInfoAsync(EZIDConstants.LastYear);
             _miniLoading = false;
         }
 
@@ -100,7 +100,7 @@ namespace EZIDWeb.Client.Pages
                 return;
 
             _miniLoading = true;
-            _dashboardInfo30 = await GetDashboardInfoAsync("Last 30 days");
+            _dashboardInfo30 = await GetDashboardInfoAsync(EZIDConstants.Last30Days);
             _miniLoading = false;
         }
 

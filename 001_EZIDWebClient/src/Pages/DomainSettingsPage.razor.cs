@@ -124,7 +124,7 @@ namespace EZIDWeb.Client.Pages
                     // The message is compared by exact text. This denial switches to the no-access
                     // view without a toast. Any other wording falls through to the admin check and
                     // the error toast.
-                    if ("Error: You do not have permission to view this page".Equals(result.Message))
+                    if (EZIDConstants.ACCESSERROR.Equals(result.Message))
                     {
                         _hasAccess = false;
                     }

@@ -244,7 +244,7 @@ namespace EZIDWeb.Client.Pages
                         _mudTabs.ActivatePanel(1, false);
                     }
                 }
-                else if (!"Error: Could not find subscription".Equals(results.Message)) //don't explain that they haven't registered yet
+                else if (!EZIDConstants.SUBDOESNTEXIST.Equals(results.Message)) //don't explain that they haven't registered yet
                 {
                     Snackbar.Add(results.Message, Severity.Error);
                 }

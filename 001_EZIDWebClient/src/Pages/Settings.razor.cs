@@ -104,11 +104,10 @@ namespace EZIDWeb.Client.Pages
                         // key type name and Success holds whether it is ticked. SaveChangesAsync
                         // joins the ticked names back into the comma string.
                         _availableSCTypes = new();
-                        // The distribution type is matched by its full display sentence, so these
-                        // literals must stay identical to the entries in
-                        // EZIDConstants.VALIDDISTRIBUTIONTYPES. Any other value, including null,
-                        // falls through to the self-distribution key list.
-                        if ("Cyretro: Cyretro will purchase the SmartCards and distribute them to the organization's users.".Equals(_subscription.Subscription.SCDistribution))
+                        // The distribution type is matched by its full display sentence. Any
+                        // other value, including null, falls through to the self-distribution key
+                        // list.
+                        if (EZIDConstants.KeyDistributionCyretro.Equals(_subscription.Subscription.SCDistribution))
                         {
                             // Only names in the list for the current distribution type are shown.
                             // A stored type that is not in that list is dropped from the
@@ -118,7 +117,7 @@ namespace EZIDWeb.Client.Pages
                                 _availableSCTypes.Add(new APIResultModel(selected.Contains(key), key));
                             }
                         }
-                        else if ("Yubico: The organization is a member of the Yubico's Yubi Enterprise Delivery Program.".Equals(_subscription.Subscription.SCDistribution))
+                        else if (EZIDConstants.KeyDistributionYubico.Equals(_subscription.Subscription.SCDistribution))
                         {
                             foreach (var key in EZIDConstants.VALIDYUBICODISTRIBUTIONKEYS)
                             {
@@ -530,14 +529,14 @@ namespace EZIDWeb.Client.Pages
                 _subscription.Subscription.AvailableSCTypes = string.Empty;
 
                 _availableSCTypes = new();
-                if (!string.IsNullOrWhiteSpace(distributionType) && "Cyretro: Cyretro will purchase the SmartCards and distribute them to the organization's users.".Equals(_subscription.Subscription.SCDistribution))
+                if (!string.IsNullOrWhiteSpace(distributionType) && EZIDConstants.KeyDistributionCyretro.Equals(_subscription.Subscription.SCDistribution))
                 {
                     foreach (var key in EZIDConstants.VALIDKEYTOSDISTRIBUTIONKEYS)
                     {
                         _availableSCTypes.Add(new APIResultModel(false, key));
                     }
                 }
-                else if (!string.IsNullOrWhiteSpace(distributionType) && "Yubico: The organization is a member of the Yubico's Yubi Enterprise Delivery Program.".Equals(_subscription.Subscription.SCDistribution))
+                else if (!string.IsNullOrWhiteSpace(distributionType) && EZIDConstants.KeyDistributionYubico.Equals(_subscription.Subscription.SCDistribution))
                 {
                     foreach (var key in EZIDConstants.VALIDYUBICODISTRIBUTIONKEYS)
                     {
@@ -895,7 +894,7 @@ namespace EZIDWeb.Client.Pages
                 builder.OpenElement(8, "div");
                 RenderCheckBox(builder, 9, CheckBoxStyle, scType.Message, scType.Success, value => scType.Success = value);
                 // Matched by exact display name to show a warning while that type is ticked.
-                if ("PIVKey Smart Card".Equals(scType.Message) && scType.Success)
+                if (EZIDConstants.PivKeySmartCard.Equals(scType.Message) && scType.Success)
                 {
                     builder.OpenComponent<MudAlert>(10);
                     builder.AddComponentParameter(11, "Severity", Severity.Error);
